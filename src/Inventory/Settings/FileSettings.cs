@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using System.Xml;
+
+namespace Inventory.Settings
+{
+    /// <summary>
+    /// Storage backend for SettingsHolder. The holder registers itself through SetHolder before it
+    /// calls Load or Store.
+    /// </summary>
+    public interface ISettingsStorage
+    {
+        void SetHolder(SettingsHolder settingsholder);
+        XmlTextReader Load();
+        void Store();
+    }
+    public class FileSettings : ISettingsStorage
+    {
+        private SettingsHolder settingsholder;
+        protected string file = "";
+        public FileSettings(string fileName)
+        {
+            file = fileName;
+        }
+        public void SetHolder(SettingsHolder settingsholder)
+        {
+            this.settingsholder = settingsholder;
+        }
+
+        /// <summary>
+        /// DTD processing and external resolution are off. The caller closes the returned reader.
+        /// </summary>
+        public XmlTextReader Load()
+        {
+            return new XmlTextReader(file) { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
+        }
+
+        /// <summary>
+        /// Rewrites the whole file from the holder's dictionary, one element per key.
+        /// FileMode.Create truncates any existing file, and every exception is swallowed.
+        /// </summary>
+        public void Store()
+        {
+            XmlWriter xw = null;
+            try
+            {
+                var doc = new XmlDocument();
+                XmlElement root = doc.CreateElement("SettingsData");
+                doc.AppendChild(root);
+
+                foreach (var key in settingsholder.Settings.Keys)
+                {
+                    XmlElement nEl = doc.CreateElement(key);
+                    nEl.AppendChild(doc.CreateTextNode(settingsholder.Settings[key]));
+                    root.AppendChild(nEl);
+                }
+
+                XmlWriterSettings settings = new XmlWriterSettings();
+                settings.NewLineChars = "\r\n";
+                settings.Indent = true;
+                settings.IndentChars = "    ";
+                var f = new FileStream(file, FileMode.Create);
+                xw = XmlWriter.Create(f, settings);
+                doc.Save(xw);
+                f.Close();
+            }
+            catch (Exception)
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using AlvoVex;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+
+namespace LibraryAdmin
+{
+    /// <summary>
+    /// Логика взаимодействия для LoginWindow.xaml
+    /// </summary>
+    public partial class LoginWindow : Window
+    {
+        string login { get; set; }
+        string password { get; set; }
+        public int AccessType { get; set; }
+
+        public LoginWindow()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Enter in the password box submits exactly like the button.
+        /// </summary>
+        private void tbPassword_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+        {
+            if (e.Key == Key.Return)
+                btnLogin_Click(this, null);
+        }
+
+        /// <summary>
+        /// e is null when called from the key handler. Setting DialogResult closes a window opened
+        /// with ShowDialog.
+        /// </summary>
+        async private void btnLogin_Click(object sender, RoutedEventArgs e)
+        {
+            login = tbLogin.Text;
+            password = tbPassword.Password;
+            DialogResult = true;
+        }
+    }
+}
