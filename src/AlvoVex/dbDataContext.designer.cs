@@ -691,5 +691,1132 @@ namespace AlvoVex
 			}
 		}
 	}
+	
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.lib_Banners")]
+	public partial class lib_Banner : INotifyPropertyChanging, INotifyPropertyChanged
+	{
+		
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+		
+		private int _ID;
+		
+		private System.Data.Linq.Binary _Image;
+		
+		private System.Nullable<System.DateTime> _StartShowDate;
+		
+		private System.Nullable<System.DateTime> _EndShowDate;
+		
+		partial void OnCreated();
+		partial void OnIDChanging(int value);
+		partial void OnIDChanged();
+		partial void OnImageChanging(System.Data.Linq.Binary value);
+		partial void OnImageChanged();
+		partial void OnStartShowDateChanging(System.Nullable<System.DateTime> value);
+		partial void OnStartShowDateChanged();
+		partial void OnEndShowDateChanging(System.Nullable<System.DateTime> value);
+		partial void OnEndShowDateChanged();
+
+		public lib_Banner()
+		{
+			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+		public int ID
+		{
+			get
+			{
+				return this._ID;
+			}
+			set
+			{
+				if ((this._ID != value))
+				{
+					this.OnIDChanging(value);
+					this.SendPropertyChanging();
+					this._ID = value;
+					this.SendPropertyChanged("ID");
+					this.OnIDChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Image", DbType="VarBinary(MAX)", UpdateCheck=UpdateCheck.Never)]
+		[global::System.Xml.Serialization.XmlIgnoreAttribute()]
+		public System.Data.Linq.Binary Image
+		{
+			get
+			{
+				return this._Image;
+			}
+			set
+			{
+				if ((this._Image != value))
+				{
+					this.OnImageChanging(value);
+					this.SendPropertyChanging();
+					this._Image = value;
+					this.SendPropertyChanged("Image");
+					this.OnImageChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_StartShowDate", DbType="DateTime")]
+		public System.Nullable<System.DateTime> StartShowDate
+		{
+			get
+			{
+				return this._StartShowDate;
+			}
+			set
+			{
+				if ((this._StartShowDate != value))
+				{
+					this.OnStartShowDateChanging(value);
+					this.SendPropertyChanging();
+					this._StartShowDate = value;
+					this.SendPropertyChanged("StartShowDate");
+					this.OnStartShowDateChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_EndShowDate", DbType="DateTime")]
+		public System.Nullable<System.DateTime> EndShowDate
+		{
+			get
+			{
+				return this._EndShowDate;
+			}
+			set
+			{
+				if ((this._EndShowDate != value))
+				{
+					this.OnEndShowDateChanging(value);
+					this.SendPropertyChanging();
+					this._EndShowDate = value;
+					this.SendPropertyChanged("EndShowDate");
+					this.OnEndShowDateChanged();
+				}
+			}
+		}
+		
+		/// <summary>
+		/// The image bytes in a form XmlSerializer writes and reads back, for Banners.xml; Binary has no
+		/// parameterless constructor, so Image itself is left out of the XML.
+		/// </summary>
+		public byte[] ImageData
+		{
+			get
+			{
+				return this._Image?.ToArray();
+			}
+			set
+			{
+				this.Image = value == null ? null : new System.Data.Linq.Binary(value);
+			}
+		}
+		
+		public event PropertyChangingEventHandler PropertyChanging;
+		
+		public event PropertyChangedEventHandler PropertyChanged;
+		
+		protected virtual void SendPropertyChanging()
+		{
+			if ((this.PropertyChanging != null))
+			{
+				this.PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+		
+		protected virtual void SendPropertyChanged(String propertyName)
+		{
+			if ((this.PropertyChanged != null))
+			{
+				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
+	
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.lib_EventTypes")]
+	public partial class lib_EventType
+	{
+		
+		partial void OnCreated();
+		
+		public lib_EventType()
+		{
+			OnCreated();
+		}
+	}
+	
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.lib_EventCaptions")]
+	public partial class lib_EventCaption
+	{
+		
+		partial void OnCreated();
+		
+		public lib_EventCaption()
+		{
+			OnCreated();
+		}
+	}
+	
+	public partial class web_DeviceTreeGetResult
+	{
+		
+		private System.Nullable<int> _ID;
+		
+		private System.Nullable<int> _ParentID;
+		
+		private string _Caption;
+		
+		private string _Serial;
+		
+		private System.Nullable<int> _ModuleID;
+		
+		public web_DeviceTreeGetResult()
+		{
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", DbType="Int")]
+		public System.Nullable<int> ID
+		{
+			get
+			{
+				return this._ID;
+			}
+			set
+			{
+				if ((this._ID != value))
+				{
+					this._ID = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ParentID", DbType="Int")]
+		public System.Nullable<int> ParentID
+		{
+			get
+			{
+				return this._ParentID;
+			}
+			set
+			{
+				if ((this._ParentID != value))
+				{
+					this._ParentID = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Caption", DbType="NVarChar(MAX)")]
+		public string Caption
+		{
+			get
+			{
+				return this._Caption;
+			}
+			set
+			{
+				if ((this._Caption != value))
+				{
+					this._Caption = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Serial", DbType="NVarChar(MAX)")]
+		public string Serial
+		{
+			get
+			{
+				return this._Serial;
+			}
+			set
+			{
+				if ((this._Serial != value))
+				{
+					this._Serial = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ModuleID", DbType="Int")]
+		public System.Nullable<int> ModuleID
+		{
+			get
+			{
+				return this._ModuleID;
+			}
+			set
+			{
+				if ((this._ModuleID != value))
+				{
+					this._ModuleID = value;
+				}
+			}
+		}
+	}
+	
+	public partial class web_GateAlarmsGetResult
+	{
+		
+		private System.Nullable<System.DateTime> _Date;
+		
+		private int _Count;
+		
+		public web_GateAlarmsGetResult()
+		{
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Date", DbType="DateTime")]
+		public System.Nullable<System.DateTime> Date
+		{
+			get
+			{
+				return this._Date;
+			}
+			set
+			{
+				if ((this._Date != value))
+				{
+					this._Date = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Count", DbType="Int NOT NULL")]
+		public int Count
+		{
+			get
+			{
+				return this._Count;
+			}
+			set
+			{
+				if ((this._Count != value))
+				{
+					this._Count = value;
+				}
+			}
+		}
+	}
+	
+	public partial class web_GateStatGetResult
+	{
+		
+		private System.Nullable<System.DateTime> _Date;
+		
+		private System.Nullable<int> _ValueIn;
+		
+		private System.Nullable<int> _ValueOut;
+		
+		public web_GateStatGetResult()
+		{
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Date", DbType="DateTime")]
+		public System.Nullable<System.DateTime> Date
+		{
+			get
+			{
+				return this._Date;
+			}
+			set
+			{
+				if ((this._Date != value))
+				{
+					this._Date = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ValueIn", DbType="Int")]
+		public System.Nullable<int> ValueIn
+		{
+			get
+			{
+				return this._ValueIn;
+			}
+			set
+			{
+				if ((this._ValueIn != value))
+				{
+					this._ValueIn = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ValueOut", DbType="Int")]
+		public System.Nullable<int> ValueOut
+		{
+			get
+			{
+				return this._ValueOut;
+			}
+			set
+			{
+				if ((this._ValueOut != value))
+				{
+					this._ValueOut = value;
+				}
+			}
+		}
+	}
+	
+	public partial class web_GateAlarmsByDayGetResult
+	{
+		
+		public web_GateAlarmsByDayGetResult()
+		{
+		}
+	}
+	
+	public partial class web_GetGatesStatResult
+	{
+		
+		public web_GetGatesStatResult()
+		{
+		}
+	}
+	
+	public partial class web_ComplexEventsGetResult
+	{
+		
+		private System.DateTime _DateCreated;
+		
+		private string _Comment;
+		
+		public web_ComplexEventsGetResult()
+		{
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_DateCreated", DbType="DateTime NOT NULL")]
+		public System.DateTime DateCreated
+		{
+			get
+			{
+				return this._DateCreated;
+			}
+			set
+			{
+				if ((this._DateCreated != value))
+				{
+					this._DateCreated = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Comment", DbType="NVarChar(MAX)")]
+		public string Comment
+		{
+			get
+			{
+				return this._Comment;
+			}
+			set
+			{
+				if ((this._Comment != value))
+				{
+					this._Comment = value;
+				}
+			}
+		}
+	}
+	
+	public partial class web_ConfigGetResult
+	{
+		
+		private string _Section;
+		
+		private string _KeyName;
+		
+		private string _KeyValue;
+		
+		public web_ConfigGetResult()
+		{
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Section", DbType="NVarChar(MAX)")]
+		public string Section
+		{
+			get
+			{
+				return this._Section;
+			}
+			set
+			{
+				if ((this._Section != value))
+				{
+					this._Section = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_KeyName", DbType="NVarChar(MAX)")]
+		public string KeyName
+		{
+			get
+			{
+				return this._KeyName;
+			}
+			set
+			{
+				if ((this._KeyName != value))
+				{
+					this._KeyName = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_KeyValue", DbType="NVarChar(MAX)")]
+		public string KeyValue
+		{
+			get
+			{
+				return this._KeyValue;
+			}
+			set
+			{
+				if ((this._KeyValue != value))
+				{
+					this._KeyValue = value;
+				}
+			}
+		}
+	}
+	
+	public partial class web_SelfStationStatGetResult
+	{
+		
+		private System.Nullable<System.DateTime> _DateCreated;
+		
+		private System.Nullable<int> _Count30;
+		
+		private System.Nullable<int> _Count31;
+		
+		private System.Nullable<int> _Count32;
+		
+		private System.Nullable<int> _Count35;
+		
+		public web_SelfStationStatGetResult()
+		{
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_DateCreated", DbType="DateTime")]
+		public System.Nullable<System.DateTime> DateCreated
+		{
+			get
+			{
+				return this._DateCreated;
+			}
+			set
+			{
+				if ((this._DateCreated != value))
+				{
+					this._DateCreated = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Count30", DbType="Int")]
+		public System.Nullable<int> Count30
+		{
+			get
+			{
+				return this._Count30;
+			}
+			set
+			{
+				if ((this._Count30 != value))
+				{
+					this._Count30 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Count31", DbType="Int")]
+		public System.Nullable<int> Count31
+		{
+			get
+			{
+				return this._Count31;
+			}
+			set
+			{
+				if ((this._Count31 != value))
+				{
+					this._Count31 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Count32", DbType="Int")]
+		public System.Nullable<int> Count32
+		{
+			get
+			{
+				return this._Count32;
+			}
+			set
+			{
+				if ((this._Count32 != value))
+				{
+					this._Count32 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Count35", DbType="Int")]
+		public System.Nullable<int> Count35
+		{
+			get
+			{
+				return this._Count35;
+			}
+			set
+			{
+				if ((this._Count35 != value))
+				{
+					this._Count35 = value;
+				}
+			}
+		}
+	}
+	
+	public partial class web_ReturnStationStatGetResult
+	{
+		
+		private System.Nullable<System.DateTime> _DateCreated;
+		
+		private System.Nullable<int> _CountReturns;
+		
+		private System.Nullable<int> _CountRenews;
+		
+		private System.Nullable<int> _CountSessions;
+		
+		public web_ReturnStationStatGetResult()
+		{
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_DateCreated", DbType="DateTime")]
+		public System.Nullable<System.DateTime> DateCreated
+		{
+			get
+			{
+				return this._DateCreated;
+			}
+			set
+			{
+				if ((this._DateCreated != value))
+				{
+					this._DateCreated = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CountReturns", DbType="Int")]
+		public System.Nullable<int> CountReturns
+		{
+			get
+			{
+				return this._CountReturns;
+			}
+			set
+			{
+				if ((this._CountReturns != value))
+				{
+					this._CountReturns = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CountRenews", DbType="Int")]
+		public System.Nullable<int> CountRenews
+		{
+			get
+			{
+				return this._CountRenews;
+			}
+			set
+			{
+				if ((this._CountRenews != value))
+				{
+					this._CountRenews = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CountSessions", DbType="Int")]
+		public System.Nullable<int> CountSessions
+		{
+			get
+			{
+				return this._CountSessions;
+			}
+			set
+			{
+				if ((this._CountSessions != value))
+				{
+					this._CountSessions = value;
+				}
+			}
+		}
+	}
+	
+	public partial class web_SmartShelfHistoryGetResult
+	{
+		
+		public web_SmartShelfHistoryGetResult()
+		{
+		}
+	}
+	
+	public partial class web_SmartShelfReturnesGetResult
+	{
+		
+		private string _BookName;
+		
+		private string _BookCode;
+		
+		private System.Nullable<int> _ReturnesCount;
+		
+		public web_SmartShelfReturnesGetResult()
+		{
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_BookName", DbType="NVarChar(MAX)")]
+		public string BookName
+		{
+			get
+			{
+				return this._BookName;
+			}
+			set
+			{
+				if ((this._BookName != value))
+				{
+					this._BookName = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_BookCode", DbType="NVarChar(MAX)")]
+		public string BookCode
+		{
+			get
+			{
+				return this._BookCode;
+			}
+			set
+			{
+				if ((this._BookCode != value))
+				{
+					this._BookCode = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ReturnesCount", DbType="Int")]
+		public System.Nullable<int> ReturnesCount
+		{
+			get
+			{
+				return this._ReturnesCount;
+			}
+			set
+			{
+				if ((this._ReturnesCount != value))
+				{
+					this._ReturnesCount = value;
+				}
+			}
+		}
+	}
+	
+	public partial class web_SmartShelfStatGetResult
+	{
+		
+		private System.Nullable<System.DateTime> _DateCreated;
+		
+		private System.Nullable<int> _Count20;
+		
+		private System.Nullable<int> _Count22;
+		
+		private System.Nullable<int> _Count24;
+		
+		private System.Nullable<int> _Count26;
+		
+		public web_SmartShelfStatGetResult()
+		{
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_DateCreated", DbType="DateTime")]
+		public System.Nullable<System.DateTime> DateCreated
+		{
+			get
+			{
+				return this._DateCreated;
+			}
+			set
+			{
+				if ((this._DateCreated != value))
+				{
+					this._DateCreated = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Count20", DbType="Int")]
+		public System.Nullable<int> Count20
+		{
+			get
+			{
+				return this._Count20;
+			}
+			set
+			{
+				if ((this._Count20 != value))
+				{
+					this._Count20 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Count22", DbType="Int")]
+		public System.Nullable<int> Count22
+		{
+			get
+			{
+				return this._Count22;
+			}
+			set
+			{
+				if ((this._Count22 != value))
+				{
+					this._Count22 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Count24", DbType="Int")]
+		public System.Nullable<int> Count24
+		{
+			get
+			{
+				return this._Count24;
+			}
+			set
+			{
+				if ((this._Count24 != value))
+				{
+					this._Count24 = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Count26", DbType="Int")]
+		public System.Nullable<int> Count26
+		{
+			get
+			{
+				return this._Count26;
+			}
+			set
+			{
+				if ((this._Count26 != value))
+				{
+					this._Count26 = value;
+				}
+			}
+		}
+	}
+	
+	public partial class web_BooksOnlineGetResult
+	{
+		
+		private string _BookName;
+		
+		private string _Code;
+		
+		private System.Nullable<int> _Count;
+		
+		public web_BooksOnlineGetResult()
+		{
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_BookName", DbType="NVarChar(MAX)")]
+		public string BookName
+		{
+			get
+			{
+				return this._BookName;
+			}
+			set
+			{
+				if ((this._BookName != value))
+				{
+					this._BookName = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Code", DbType="NVarChar(MAX)")]
+		public string Code
+		{
+			get
+			{
+				return this._Code;
+			}
+			set
+			{
+				if ((this._Code != value))
+				{
+					this._Code = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Count", DbType="Int")]
+		public System.Nullable<int> Count
+		{
+			get
+			{
+				return this._Count;
+			}
+			set
+			{
+				if ((this._Count != value))
+				{
+					this._Count = value;
+				}
+			}
+		}
+	}
+	
+	public partial class web_GetComplexGateStatResult
+	{
+		
+		private System.Nullable<System.DateTime> _Date;
+		
+		private int _AlarmsCount;
+		
+		private System.Nullable<int> _In;
+		
+		private System.Nullable<int> _Out;
+		
+		public web_GetComplexGateStatResult()
+		{
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Date", DbType="DateTime")]
+		public System.Nullable<System.DateTime> Date
+		{
+			get
+			{
+				return this._Date;
+			}
+			set
+			{
+				if ((this._Date != value))
+				{
+					this._Date = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_AlarmsCount", DbType="Int NOT NULL")]
+		public int AlarmsCount
+		{
+			get
+			{
+				return this._AlarmsCount;
+			}
+			set
+			{
+				if ((this._AlarmsCount != value))
+				{
+					this._AlarmsCount = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_In", DbType="Int")]
+		public System.Nullable<int> In
+		{
+			get
+			{
+				return this._In;
+			}
+			set
+			{
+				if ((this._In != value))
+				{
+					this._In = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Out", DbType="Int")]
+		public System.Nullable<int> Out
+		{
+			get
+			{
+				return this._Out;
+			}
+			set
+			{
+				if ((this._Out != value))
+				{
+					this._Out = value;
+				}
+			}
+		}
+	}
+	
+	public partial class web_RulesGetResult
+	{
+		
+		public web_RulesGetResult()
+		{
+		}
+	}
+	
+	public partial class web_GetAlarmsListResult
+	{
+		
+		private System.DateTime _Date;
+		
+		private string _Code;
+		
+		private string _BookName;
+		
+		private string _Isil;
+		
+		private string _InvNumber;
+		
+		private string _Place;
+		
+		private int _Eas;
+		
+		public web_GetAlarmsListResult()
+		{
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Date", DbType="DateTime NOT NULL")]
+		public System.DateTime Date
+		{
+			get
+			{
+				return this._Date;
+			}
+			set
+			{
+				if ((this._Date != value))
+				{
+					this._Date = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Code", DbType="NVarChar(MAX)")]
+		public string Code
+		{
+			get
+			{
+				return this._Code;
+			}
+			set
+			{
+				if ((this._Code != value))
+				{
+					this._Code = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_BookName", DbType="NVarChar(MAX)")]
+		public string BookName
+		{
+			get
+			{
+				return this._BookName;
+			}
+			set
+			{
+				if ((this._BookName != value))
+				{
+					this._BookName = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Isil", DbType="NVarChar(MAX)")]
+		public string Isil
+		{
+			get
+			{
+				return this._Isil;
+			}
+			set
+			{
+				if ((this._Isil != value))
+				{
+					this._Isil = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_InvNumber", DbType="NVarChar(MAX)")]
+		public string InvNumber
+		{
+			get
+			{
+				return this._InvNumber;
+			}
+			set
+			{
+				if ((this._InvNumber != value))
+				{
+					this._InvNumber = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Place", DbType="NVarChar(MAX)")]
+		public string Place
+		{
+			get
+			{
+				return this._Place;
+			}
+			set
+			{
+				if ((this._Place != value))
+				{
+					this._Place = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Eas", DbType="Int NOT NULL")]
+		public int Eas
+		{
+			get
+			{
+				return this._Eas;
+			}
+			set
+			{
+				if ((this._Eas != value))
+				{
+					this._Eas = value;
+				}
+			}
+		}
+	}
 }
 #pragma warning restore 1591

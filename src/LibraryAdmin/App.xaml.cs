@@ -12,6 +12,8 @@ namespace LibraryAdmin
 
         public static bool ShowAdditionalGateStat = false;
 
+        public static bool IsAdmin = false;
+
         private static string conStr = "";
 
         private Inventory.Settings.SettingsHolder settings;        

@@ -4,16 +4,6 @@ using System.Xml;
 
 namespace Inventory.Settings
 {
-    /// <summary>
-    /// Storage backend for SettingsHolder. The holder registers itself through SetHolder before it
-    /// calls Load or Store.
-    /// </summary>
-    public interface ISettingsStorage
-    {
-        void SetHolder(SettingsHolder settingsholder);
-        XmlTextReader Load();
-        void Store();
-    }
     public class FileSettings : ISettingsStorage
     {
         private SettingsHolder settingsholder;

@@ -1,5 +1,5 @@
 using AlvoVex;
-using LibraryAdmin.Database;
+using LibraryAdmin.Db;
 using LibraryAdmin.Models;
 using System;
 using System.Collections.Generic;

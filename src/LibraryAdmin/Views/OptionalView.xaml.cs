@@ -1,5 +1,4 @@
 using LibraryAdmin.Enums;
-using MahApps.Metro.Controls.Dialogs;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
