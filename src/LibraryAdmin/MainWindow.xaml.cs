@@ -51,6 +51,7 @@ namespace LibraryAdmin
                 AccessLevel = (AccessType)loginFrom.AccessType;
             else
                 System.Environment.Exit(0);
+            App.IsAdmin = AccessLevel == AccessType.Admin;
 
             InitializeComponent();
             tmrUpdateOnlineStates.Tick += TmrUpdateOnlineStates_Tick;
@@ -268,6 +269,8 @@ namespace LibraryAdmin
             if (_currentSerialId == null)
                 return;
 
+            ccSettingsView.Content = module.IsGateService ? (object)new GateSettingsView() : new SettingsView(_currentSerialId.Value);
+
             // The switch below replaces this view for shelf, station, unknown and admin-server
             // types. Gates and unlisted types keep it.
             if (module.IsGateService)
@@ -463,7 +466,18 @@ namespace LibraryAdmin
                 return;
 
             var frm = new UpdateModuleNameWindow(m);
-            frm.ShowDialog();
+            if (frm.ShowDialog() != true)
+                return;
+
+            // The tree is rebuilt from DB/Devices.xml, so the new name is written there too.
+            m.Caption = frm.NewName;
+            var path = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"DB/Devices.xml");
+            var devices = SerializeDeserialize.DeserializeObjectFromXML<List<web_DeviceTreeGetResult>>(path);
+            var device = devices.FirstOrDefault(d => d.ID == m.Id);
+            if (device == null)
+                return;
+            device.Caption = frm.NewName;
+            devices.SerializeObjectToXML(path);
         }
 
         private void chbAutoRefresh_Checked(object sender, RoutedEventArgs e)

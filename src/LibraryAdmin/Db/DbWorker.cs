@@ -725,8 +725,8 @@ namespace LibraryAdmin.Db
         /// <returns>True - если все хорошо</returns>
         public async Task<bool> AddUpdateGate(lib_Gate gate)
         {
-            // The write methods below use _db without taking locker, so they can run at the same
-            // time as a locked query on the shared context.
+            // The write methods below, but for UpdateModuleName, use _db without taking locker, so
+            // they can run at the same time as a locked query on the shared context.
             try
             {
                 await Task.Factory.StartNew(() =>
@@ -849,10 +849,11 @@ namespace LibraryAdmin.Db
             {
                 await Task.Factory.StartNew(() =>
                 {
-
+                    lock (locker)
+                    {
+                        _db.web_ItemNameUpdate(serialId, name);
+                    }
                 });
-                // The task body is empty, so this call always reports success and never writes the
-                // name.
                 IsDbOk = true;
                 return true;
             }

@@ -48,6 +48,7 @@ namespace LibraryAdmin.Views
         public GateSettingsView()
         {
             InitializeComponent();
+            DataContext = this;
         }
         
         private void btnAddGate_Click(object sender, RoutedEventArgs e)

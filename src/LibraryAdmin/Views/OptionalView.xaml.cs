@@ -65,6 +65,7 @@ namespace LibraryAdmin.Views
         public OptionalView()
         {
             InitializeComponent();
+            DataContext = this;
         }
        
 
