@@ -55,6 +55,11 @@ namespace LibraryAdmin
                 }
             }
 
+            // Only the editor of the chosen type is shown.
+            tbValue.Visibility = ValueType == ConfigValueType.Bool || ValueType == ConfigValueType.Enum ? Visibility.Collapsed : Visibility.Visible;
+            cbBoolValue.Visibility = ValueType == ConfigValueType.Bool ? Visibility.Visible : Visibility.Collapsed;
+            chbPrinterMode.Visibility = ValueType == ConfigValueType.Enum ? Visibility.Visible : Visibility.Collapsed;
+
             Parameter = param;            
             this.DataContext = this;
         }
@@ -70,9 +75,9 @@ namespace LibraryAdmin
             {
                 case ConfigValueType.Text:
                 case ConfigValueType.Color:
+                case ConfigValueType.Numeric:
                     Parameter.DbParam.KeyValue = tbValue.Text;
                     break;
-                case ConfigValueType.Numeric:
                 case ConfigValueType.Bool:
                     // Keeps the stored format. An integer value is saved as "0" or "1", and a
                     // true/false value as "True" or "False".

@@ -78,8 +78,11 @@ namespace LibraryAdmin.Views
                         ConfigString = String.Format("IP={0};Port={1}", newGate.Ip, newGate.Port),
                         IsActive = true,
                        ServiceSerialID = _serials.Where(s=>s.ModuleID==1).First().ID,
-                       Serial = Guid.NewGuid().ToString().Replace("{", "").Replace("}", "").Substring(0, 23).ToUpper()
+                       Serial = Guid.NewGuid().ToString().Replace("{", "").Replace("}", "").Substring(0, 23).ToUpper(),
+                       // The next free ID, as the database's identity would give it.
+                       ID = _gates.Select(gt => gt.ID).DefaultIfEmpty().Max() + 1
                     };
+                    _gates.Add(dbGate);
                 }
                 else
                 {
@@ -93,8 +96,9 @@ namespace LibraryAdmin.Views
                     }
 
                 }
-                // The list is rebuilt from the files and the main window reloads its data after
-                // every confirmed dialog.
+                // The list is written, then rebuilt from the files, and the main window reloads its
+                // data after every confirmed dialog.
+                _gates.SerializeObjectToXML(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"DB/Gates.xml"));
                 LoadGateList();
                 ((MainWindow)Application.Current.MainWindow).LoadDbData();
             }
@@ -112,8 +116,8 @@ namespace LibraryAdmin.Views
                 // instead of showing stale rows.
                 Gates.Clear();
                 {
-                    _gates = SerializeDeserialize.DeserializeObjectFromXML<List<lib_Gate>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Gates.xml"));
-                    _serials = SerializeDeserialize.DeserializeObjectFromXML<List<lib_Serial>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Serials.xml"));
+                    _gates = SerializeDeserialize.DeserializeObjectFromXML<List<lib_Gate>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"DB/Gates.xml"));
+                    _serials = SerializeDeserialize.DeserializeObjectFromXML<List<lib_Serial>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"DB/Serials.xml"));
                     if (_serials == null || _gates == null) return;
                     foreach (lib_Gate gate in _gates)
                     {

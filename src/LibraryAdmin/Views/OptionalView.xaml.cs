@@ -124,8 +124,7 @@ namespace LibraryAdmin.Views
             var result = MessageBox.Show("Удалить баннер?", "LibraryAdmin", MessageBoxButton.OKCancel, MessageBoxImage.Exclamation);
             if (result == MessageBoxResult.OK)
             {
-                // Keeps every entry whose ID differs from the selected banner, so all entries
-                // sharing that ID are dropped.
+                // Keeps every entry whose ID differs from the selected banner.
                 var temp = banners.Where(b => b.ID != ((Banner)c.DataContext).Id).ToList();
                 banners.Clear();
                 // Empties the existing file before the list is serialized into it.
@@ -141,7 +140,7 @@ namespace LibraryAdmin.Views
             await UpdateData();
         }
 
-        private void btnAddBanner_Click(object sender, RoutedEventArgs e)
+        private async void btnAddBanner_Click(object sender, RoutedEventArgs e)
         {
             // Caps the set at five, counted from the displayed list.
             if (Banners.Count >= 5)
@@ -155,9 +154,11 @@ namespace LibraryAdmin.Views
             if (a.ShowDialog() == true)
             {
                 Banner b = a.Banner;
-                AlvoVex.lib_Banner t = new AlvoVex.lib_Banner() {ID = b.Id, StartShowDate = b.StartDate, EndShowDate = b.FinishDate,
+                // A new banner takes the next free ID, so deleting it leaves the others.
+                AlvoVex.lib_Banner t = new AlvoVex.lib_Banner() {ID = banners.Select(x => x.ID).DefaultIfEmpty().Max() + 1, StartShowDate = b.StartDate, EndShowDate = b.FinishDate,
                     Image = (Binary)b._imageData };
                 AddUpdateBanner(t);
+                await UpdateData();
             }
         }
 

@@ -96,7 +96,8 @@ namespace LibraryAdmin.Views
         }
 
         /// <summary>
-        /// Both device types read SelfStat.xml, each into its own row type. Assigning a whole new
+        /// A self-check station reads SelfStat.xml and a self-return station ReturnStat.xml, each
+        /// into its own row type. Assigning a whole new
         /// list raises PropertyChanged, which makes the grid rebind. A plain List does not report
         /// item changes, so replacing it is the only way updates reach the grid. A null result
         /// shows an error box. For any other device type neither list changes.
@@ -118,7 +119,7 @@ namespace LibraryAdmin.Views
                         }
                         break;
                     case DeviceType.SelfReturnStation:
-                        ReturnStat = SerializeDeserialize.DeserializeObjectFromXML<List<AlvoVex.web_ReturnStationStatGetResult>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SelfStat.xml"));
+                        ReturnStat = SerializeDeserialize.DeserializeObjectFromXML<List<AlvoVex.web_ReturnStationStatGetResult>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ReturnStat.xml"));
                         if (ReturnStat == null)
                         {
                             MessageBox.Show("Ошибка подключения к БД", "AdminLibraryServer", MessageBoxButton.OK, MessageBoxImage.Hand);

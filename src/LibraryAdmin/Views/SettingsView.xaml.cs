@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
@@ -86,8 +87,8 @@ namespace LibraryAdmin.Views
         }
 
         /// <summary>
-        /// The button sits in a row template, so its DataContext is that row's Parameter. The list
-        /// is reloaded only when the dialog returns true.
+        /// The button sits in a row template, so its DataContext is that row's Parameter. Only when
+        /// the dialog returns true is the list written to Settings.xml and reloaded.
         /// </summary>
         private async void btnChangeValue_Click(object sender, RoutedEventArgs e)
         {
@@ -101,6 +102,7 @@ namespace LibraryAdmin.Views
             bool? result = addAlarmWindow.ShowDialog();
             if (result == true)
             {
+                Settings.Select(s => s.DbParam).ToList().SerializeObjectToXML(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Settings.xml"));
                 await UpdateData();
                 
             }
