@@ -8,6 +8,7 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media;
 using LibraryAdmin.Converters;
 using Microsoft.Win32;
 using System.Windows.Media.Imaging;
@@ -220,10 +221,23 @@ namespace LibraryAdmin.Views
             // pass the inclusive loop in GenDates. For example, Hours mode on a single day yields
             // 24 buckets, 00:00 to 23:00.
             var cnt = GenDates(_start.Date, _end.Date.AddHours(23).AddMinutes(59).AddSeconds(59).AddMilliseconds(999), CountersMode, groupper);
+            // Each bucket sums the entries and exits of the selected dates that fall in it.
+            var stat = SerializeDeserialize.DeserializeObjectFromXML<List<web_GateStatGetResult>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GateStat.xml"))
+                .Where(s => s.Date.HasValue && IsInRange(s.Date.Value)).GroupBy(s => groupper(s.Date.Value)).ToDictionary(s => s.Key);
             Counters = cnt.Select(d => new web_GateStatGetResult
             {
-                Date = d
+                Date = d,
+                ValueIn = stat.ContainsKey(d) ? stat[d].Sum(s => s.ValueIn) : 0,
+                ValueOut = stat.ContainsKey(d) ? stat[d].Sum(s => s.ValueOut) : 0
             }).ToList();
+        }
+
+        /// <summary>
+        /// True for a moment within the selected dates, the end date included.
+        /// </summary>
+        private bool IsInRange(DateTime date)
+        {
+            return date >= _start.Date && date < _end.Date.AddDays(1);
         }
 
         private async Task LoadAlarms()
@@ -237,13 +251,10 @@ namespace LibraryAdmin.Views
             var groupper = getGroupper(CountersMode);
 
             var alarms = new Dictionary<DateTime, List<web_GateAlarmsGetResult>>();
-            if (CountersMode == ChartMode.Hours)
-            {
-                // Keys are bucket starts from the same groupper that GenDates uses, so ContainsKey
-                // matches them exactly.
-                alarms = AlarmsDetails?.GroupBy(r => groupper(r.Date)).ToDictionary(r => r.Key, r => new List<web_GateAlarmsGetResult>() {
-                new web_GateAlarmsGetResult { Count = r.Count(), Date = r.Key }});
-            }
+            // Keys are bucket starts from the same groupper that GenDates uses, so ContainsKey
+            // matches them exactly.
+            alarms = AlarmsDetails?.GroupBy(r => groupper(r.Date)).ToDictionary(r => r.Key, r => new List<web_GateAlarmsGetResult>() {
+            new web_GateAlarmsGetResult { Count = r.Count(), Date = r.Key }});
 
             var counters = GenDates(_start.Date, _end.Date.AddHours(23).AddMinutes(59).AddSeconds(59).AddMilliseconds(999), CountersMode, groupper);
             Alarms = counters.Select(d =>
@@ -387,6 +398,9 @@ namespace LibraryAdmin.Views
             IsLoading = true;
             try
             {
+                // The gate's alarms of the selected dates, the end date included.
+                AlarmsDetails = SerializeDeserialize.DeserializeObjectFromXML<List<web_GetAlarmsListResult>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Alarms.xml"))
+                    .Where(a => IsInRange(a.Date)).ToList();
                 // Only descending order needs re-sorting; otherwise the list keeps its existing
                 // order.
                 if (_lastDirection == ListSortDirection.Descending)
@@ -541,29 +555,34 @@ namespace LibraryAdmin.Views
                 using (var fs = saveFileDialog.OpenFile())
                 {
                     BitmapEncoder encoder = new BmpBitmapEncoder();
+                    // FilterIndex counts from 1, in the order of the filter.
                     switch (saveFileDialog.FilterIndex)
                     {
-                        case 0:
+                        case 1:
                             encoder = new BmpBitmapEncoder();
                             break;
-                        case 1:
+                        case 2:
                             encoder = new GifBitmapEncoder();
                             break;
-                        case 2:
+                        case 3:
                             encoder = new JpegBitmapEncoder();
                             break;
-                        case 3:
+                        case 4:
                             encoder = new PngBitmapEncoder();
                             break;
-                        case 4:
+                        case 5:
                             encoder = new TiffBitmapEncoder();
                             break;
-                        case 5:
+                        case 6:
                             encoder = new WmpBitmapEncoder();
                             break;
                         default:
                             return;
                     }
+                    var bitmap = new RenderTargetBitmap((int)tcGrids.ActualWidth, (int)tcGrids.ActualHeight, 96, 96, PixelFormats.Pbgra32);
+                    bitmap.Render(tcGrids);
+                    encoder.Frames.Add(BitmapFrame.Create(bitmap));
+                    encoder.Save(fs);
                 }
             }
         }
