@@ -250,11 +250,10 @@ namespace LibraryAdmin.Views
 
             var groupper = getGroupper(CountersMode);
 
-            var alarms = new Dictionary<DateTime, List<web_GateAlarmsGetResult>>();
             // Keys are bucket starts from the same groupper that GenDates uses, so ContainsKey
             // matches them exactly.
-            alarms = AlarmsDetails?.GroupBy(r => groupper(r.Date)).ToDictionary(r => r.Key, r => new List<web_GateAlarmsGetResult>() {
-            new web_GateAlarmsGetResult { Count = r.Count(), Date = r.Key }});
+            var alarms = AlarmsDetails?.GroupBy(r => groupper(r.Date)).ToDictionary(r => r.Key, r => new List<web_GateAlarmsGetResult>() {
+                new web_GateAlarmsGetResult { Count = r.Count(), Date = r.Key }});
 
             var counters = GenDates(_start.Date, _end.Date.AddHours(23).AddMinutes(59).AddSeconds(59).AddMilliseconds(999), CountersMode, groupper);
             Alarms = counters.Select(d =>
