@@ -1090,6 +1090,8 @@ namespace AlvoVex
 		
 		private string _Comment;
 		
+		private System.Nullable<int> _SerialID;
+		
 		public web_ComplexEventsGetResult()
 		{
 		}
@@ -1122,6 +1124,22 @@ namespace AlvoVex
 				if ((this._Comment != value))
 				{
 					this._Comment = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SerialID", DbType="Int")]
+		public System.Nullable<int> SerialID
+		{
+			get
+			{
+				return this._SerialID;
+			}
+			set
+			{
+				if ((this._SerialID != value))
+				{
+					this._SerialID = value;
 				}
 			}
 		}

@@ -38,7 +38,7 @@ namespace LibraryAdmin
             // Marks the exception handled so the application keeps running. Only the message is
             // logged, without the stack trace.
             e.Handled = true;
-            System.IO.File.AppendAllText("error_log.txt", DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss") + "\t" + e.Exception?.Message);
+            System.IO.File.AppendAllText("error_log.txt", DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss") + "\t" + e.Exception?.Message + Environment.NewLine);
         }
     }
 }

@@ -260,7 +260,9 @@ namespace LibraryAdmin
                 else
                     ccStatView.Content = new GateStatistic(module.Id);
 
-                Events = SerializeDeserialize.DeserializeObjectFromXML<List<web_ComplexEventsGetResult>>(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"DB/Events.xml"));
+                // A gate's own settings are edited in the gate list of the gate service node.
+                ccSettingsView.Content = null;
+                LoadEvents(null);
                 return;
             }
             // Continues only if some serial's ID equals module.Id. Otherwise the previous view and
@@ -276,7 +278,7 @@ namespace LibraryAdmin
             if (module.IsGateService)
                 ccStatView.Content = new AllGatesStatView();
 
-            Events = SerializeDeserialize.DeserializeObjectFromXML<List<web_ComplexEventsGetResult>>(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"DB/Events.xml"));
+            LoadEvents(_currentSerialId);
 
             switch (module.DeviceType)
             {
@@ -313,14 +315,24 @@ namespace LibraryAdmin
 
             if (SelectedModule != null && SelectedModule.IsGate)
             {
-                Events = SerializeDeserialize.DeserializeObjectFromXML<List<web_ComplexEventsGetResult>>(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"DB/Events.xml"));
+                LoadEvents(null);
                 return;
             }            
 
             if (_currentSerialId == null)
                 return;
 
-            Events = SerializeDeserialize.DeserializeObjectFromXML<List<web_ComplexEventsGetResult>>(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"DB/Events.xml"));
+            LoadEvents(_currentSerialId);
+        }
+
+        /// <summary>
+        /// Reads DB/Events.xml and keeps the events of the selected dates, the end date included,
+        /// and with a serial only that serial's events.
+        /// </summary>
+        private void LoadEvents(int? serialId)
+        {
+            Events = SerializeDeserialize.DeserializeObjectFromXML<List<web_ComplexEventsGetResult>>(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"DB/Events.xml"))
+                ?.Where(ev => ev.DateCreated >= DateStart.Date && ev.DateCreated < DateEnd.Date.AddDays(1) && (serialId == null || ev.SerialID == serialId)).ToList();
         }
 
         public Module SelectedModule

@@ -1,6 +1,7 @@
 using LibraryAdmin.Enums;
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 
 namespace LibraryAdmin
@@ -14,7 +15,7 @@ namespace LibraryAdmin
         public int? ParentId { get; set; }
         private string _caption;
         public string Caption { get { return _caption; } set { _caption = value; OnPropertyChanged("Caption"); } }
-        public List<Module> Modules { get; set; } = new List<Module>(); // inner modules
+        public ObservableCollection<Module> Modules { get; set; } = new ObservableCollection<Module>(); // inner modules
         public bool IsGate { get; set; }
         public bool IsGateService { get; set; }
         public string Serial { get; set; }

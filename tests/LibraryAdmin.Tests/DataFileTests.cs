@@ -24,7 +24,6 @@ namespace LibraryAdmin.Tests
             var devices = Load<web_DeviceTreeGetResult>("DB/Devices.xml");
             var serials = Load<lib_Serial>("DB/Serials.xml");
             var gates = Load<lib_Gate>("DB/Gates.xml");
-            Assert.NotEmpty(Load<web_ComplexEventsGetResult>("DB/Events.xml"));
             Assert.NotEmpty(Load<web_ConfigGetResult>("Settings.xml"));
             Assert.NotNull(Load<lib_Banner>("Banners.xml"));
             Assert.NotEmpty(Load<web_GetAlarmsListResult>("Alarms.xml"));
@@ -42,6 +41,11 @@ namespace LibraryAdmin.Tests
             foreach (var gate in devices.Where(d => d.ID < 0))
                 Assert.Contains(gates, g => g.ID == -gate.ID / 1000);
             Assert.Contains(serials, s => s.ModuleID == 1);
+
+            // The main window shows a device only the events of its serial.
+            var events = Load<web_ComplexEventsGetResult>("DB/Events.xml");
+            Assert.NotEmpty(events);
+            Assert.All(events, e => Assert.Contains(serials, s => s.ID == e.SerialID));
         }
 
         [Fact]
