@@ -1014,6 +1014,8 @@ namespace AlvoVex
 		
 		private System.Nullable<int> _ValueOut;
 		
+		private System.Nullable<int> _GateID;
+		
 		public web_GateStatGetResult()
 		{
 		}
@@ -1062,6 +1064,22 @@ namespace AlvoVex
 				if ((this._ValueOut != value))
 				{
 					this._ValueOut = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_GateID", DbType="Int")]
+		public System.Nullable<int> GateID
+		{
+			get
+			{
+				return this._GateID;
+			}
+			set
+			{
+				if ((this._GateID != value))
+				{
+					this._GateID = value;
 				}
 			}
 		}
@@ -1720,6 +1738,8 @@ namespace AlvoVex
 		
 		private int _Eas;
 		
+		private System.Nullable<int> _GateID;
+		
 		public web_GetAlarmsListResult()
 		{
 		}
@@ -1832,6 +1852,22 @@ namespace AlvoVex
 				if ((this._Eas != value))
 				{
 					this._Eas = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_GateID", DbType="Int")]
+		public System.Nullable<int> GateID
+		{
+			get
+			{
+				return this._GateID;
+			}
+			set
+			{
+				if ((this._GateID != value))
+				{
+					this._GateID = value;
 				}
 			}
 		}

@@ -26,8 +26,6 @@ namespace LibraryAdmin.Tests
             var gates = Load<lib_Gate>("DB/Gates.xml");
             Assert.NotEmpty(Load<web_ConfigGetResult>("Settings.xml"));
             Assert.NotNull(Load<lib_Banner>("Banners.xml"));
-            Assert.NotEmpty(Load<web_GetAlarmsListResult>("Alarms.xml"));
-            Assert.NotEmpty(Load<web_GateStatGetResult>("GateStat.xml"));
             Assert.NotEmpty(Load<web_SelfStationStatGetResult>("SelfStat.xml"));
             Assert.NotEmpty(Load<web_ReturnStationStatGetResult>("ReturnStat.xml"));
             Assert.NotEmpty(Load<web_BooksOnlineGetResult>("BooksOnShelf.xml"));
@@ -46,6 +44,15 @@ namespace LibraryAdmin.Tests
             var events = Load<web_ComplexEventsGetResult>("DB/Events.xml");
             Assert.NotEmpty(events);
             Assert.All(events, e => Assert.Contains(serials, s => s.ID == e.SerialID));
+
+            // A gate's statistics keep only its own rows; both shipped gates have some.
+            var alarmGates = Load<web_GetAlarmsListResult>("Alarms.xml").Select(a => a.GateID).ToList();
+            var statGates = Load<web_GateStatGetResult>("GateStat.xml").Select(r => r.GateID).ToList();
+            foreach (var gateIds in new[] { alarmGates, statGates })
+            {
+                Assert.All(gateIds, id => Assert.Contains(gates, g => g.ID == id));
+                Assert.All(gates, g => Assert.Contains((int?)g.ID, gateIds));
+            }
         }
 
         [Fact]

@@ -221,9 +221,9 @@ namespace LibraryAdmin.Views
             // pass the inclusive loop in GenDates. For example, Hours mode on a single day yields
             // 24 buckets, 00:00 to 23:00.
             var cnt = GenDates(_start.Date, _end.Date.AddHours(23).AddMinutes(59).AddSeconds(59).AddMilliseconds(999), CountersMode, groupper);
-            // Each bucket sums the entries and exits of the selected dates that fall in it.
+            // Each bucket sums the gate's entries and exits of the selected dates that fall in it.
             var stat = SerializeDeserialize.DeserializeObjectFromXML<List<web_GateStatGetResult>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GateStat.xml"))
-                .Where(s => s.Date.HasValue && IsInRange(s.Date.Value)).GroupBy(s => groupper(s.Date.Value)).ToDictionary(s => s.Key);
+                .Where(s => s.GateID == _gateId && s.Date.HasValue && IsInRange(s.Date.Value)).GroupBy(s => groupper(s.Date.Value)).ToDictionary(s => s.Key);
             Counters = cnt.Select(d => new web_GateStatGetResult
             {
                 Date = d,
@@ -399,7 +399,7 @@ namespace LibraryAdmin.Views
             {
                 // The gate's alarms of the selected dates, the end date included.
                 AlarmsDetails = SerializeDeserialize.DeserializeObjectFromXML<List<web_GetAlarmsListResult>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Alarms.xml"))
-                    .Where(a => IsInRange(a.Date)).ToList();
+                    .Where(a => a.GateID == _gateId && IsInRange(a.Date)).ToList();
                 // Only descending order needs re-sorting; otherwise the list keeps its existing
                 // order.
                 if (_lastDirection == ListSortDirection.Descending)
@@ -578,8 +578,13 @@ namespace LibraryAdmin.Views
                         default:
                             return;
                     }
+                    // Drawn at (0,0) through a brush: rendering tcGrids itself would keep its offset
+                    // in the parent grid.
+                    var visual = new DrawingVisual();
+                    using (var context = visual.RenderOpen())
+                        context.DrawRectangle(new VisualBrush(tcGrids), null, new Rect(0, 0, tcGrids.ActualWidth, tcGrids.ActualHeight));
                     var bitmap = new RenderTargetBitmap((int)tcGrids.ActualWidth, (int)tcGrids.ActualHeight, 96, 96, PixelFormats.Pbgra32);
-                    bitmap.Render(tcGrids);
+                    bitmap.Render(visual);
                     encoder.Frames.Add(BitmapFrame.Create(bitmap));
                     encoder.Save(fs);
                 }

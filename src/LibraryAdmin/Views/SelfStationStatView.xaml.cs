@@ -110,7 +110,8 @@ namespace LibraryAdmin.Views
                 switch (_deviceType)
                 {
                     case DeviceType.SelfStation:
-                        SelfStat = SerializeDeserialize.DeserializeObjectFromXML<List<AlvoVex.web_SelfStationStatGetResult>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SelfStat.xml"));
+                        SelfStat = SerializeDeserialize.DeserializeObjectFromXML<List<AlvoVex.web_SelfStationStatGetResult>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SelfStat.xml"))
+                            ?.Where(r => r.DateCreated >= _start.Date && r.DateCreated < _end.Date.AddDays(1)).ToList();
 
                         if (SelfStat == null)
                         { 
@@ -119,7 +120,8 @@ namespace LibraryAdmin.Views
                         }
                         break;
                     case DeviceType.SelfReturnStation:
-                        ReturnStat = SerializeDeserialize.DeserializeObjectFromXML<List<AlvoVex.web_ReturnStationStatGetResult>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ReturnStat.xml"));
+                        ReturnStat = SerializeDeserialize.DeserializeObjectFromXML<List<AlvoVex.web_ReturnStationStatGetResult>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ReturnStat.xml"))
+                            ?.Where(r => r.DateCreated >= _start.Date && r.DateCreated < _end.Date.AddDays(1)).ToList();
                         if (ReturnStat == null)
                         {
                             MessageBox.Show("Ошибка подключения к БД", "AdminLibraryServer", MessageBoxButton.OK, MessageBoxImage.Hand);
