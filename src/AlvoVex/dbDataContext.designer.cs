@@ -1172,6 +1172,8 @@ namespace AlvoVex
 		
 		private string _KeyValue;
 		
+		private System.Nullable<int> _SerialID;
+		
 		public web_ConfigGetResult()
 		{
 		}
@@ -1220,6 +1222,22 @@ namespace AlvoVex
 				if ((this._KeyValue != value))
 				{
 					this._KeyValue = value;
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SerialID", DbType="Int")]
+		public System.Nullable<int> SerialID
+		{
+			get
+			{
+				return this._SerialID;
+			}
+			set
+			{
+				if ((this._SerialID != value))
+				{
+					this._SerialID = value;
 				}
 			}
 		}

@@ -24,7 +24,6 @@ namespace LibraryAdmin.Tests
             var devices = Load<web_DeviceTreeGetResult>("DB/Devices.xml");
             var serials = Load<lib_Serial>("DB/Serials.xml");
             var gates = Load<lib_Gate>("DB/Gates.xml");
-            Assert.NotEmpty(Load<web_ConfigGetResult>("Settings.xml"));
             Assert.NotNull(Load<lib_Banner>("Banners.xml"));
             Assert.NotEmpty(Load<web_SelfStationStatGetResult>("SelfStat.xml"));
             Assert.NotEmpty(Load<web_ReturnStationStatGetResult>("ReturnStat.xml"));
@@ -44,6 +43,11 @@ namespace LibraryAdmin.Tests
             var events = Load<web_ComplexEventsGetResult>("DB/Events.xml");
             Assert.NotEmpty(events);
             Assert.All(events, e => Assert.Contains(serials, s => s.ID == e.SerialID));
+
+            // A device's settings screen lists only the rows of its serial.
+            var settings = Load<web_ConfigGetResult>("Settings.xml");
+            Assert.NotEmpty(settings);
+            Assert.All(settings, r => Assert.Contains(serials, s => s.ID == r.SerialID));
 
             // A gate's statistics keep only its own rows; both shipped gates have some.
             var alarmGates = Load<web_GetAlarmsListResult>("Alarms.xml").Select(a => a.GateID).ToList();

@@ -99,6 +99,18 @@ namespace LibraryAdmin.Views
                 // The list is written, then rebuilt from the files, and the main window reloads its
                 // data after every confirmed dialog.
                 _gates.SerializeObjectToXML(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"DB/Gates.xml"));
+                // The tree is built from DB/Devices.xml: a gate without a node there gets one, under
+                // its service's node, and the node takes the gate's caption.
+                var devicesPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"DB/Devices.xml");
+                var devices = SerializeDeserialize.DeserializeObjectFromXML<List<web_DeviceTreeGetResult>>(devicesPath);
+                if (dbGate != null && devices != null)
+                {
+                    var node = devices.FirstOrDefault(d => d.ID == -dbGate.ID * 1000);
+                    if (node == null)
+                        devices.Add(node = new web_DeviceTreeGetResult { ID = -dbGate.ID * 1000, ParentID = dbGate.ServiceSerialID, ModuleID = 1 });
+                    node.Caption = dbGate.Caption;
+                    devices.SerializeObjectToXML(devicesPath);
+                }
                 LoadGateList();
                 ((MainWindow)Application.Current.MainWindow).LoadDbData();
             }

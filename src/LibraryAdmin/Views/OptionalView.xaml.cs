@@ -193,7 +193,7 @@ namespace LibraryAdmin.Views
 
       
 
-        private void DataGridRow_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        private async void DataGridRow_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
             var row = sender as DataGridRow;
             if (row == null)
@@ -222,7 +222,7 @@ namespace LibraryAdmin.Views
             temp.StartShowDate = item.StartDate;
             temp.EndShowDate = item.FinishDate;
             AddUpdateBanner(temp);
-            
+            await UpdateData();
         }
 
       

@@ -43,6 +43,10 @@ namespace LibraryAdmin.Views
     public partial class SettingsView : UserControl, INotifyPropertyChanged, IView
     {
         int _serialId;
+        /// <summary>
+        /// Every row of Settings.xml, of all serials; the grid shows only this serial's.
+        /// </summary>
+        private List<web_ConfigGetResult> _allSettings = new List<web_ConfigGetResult>();
         bool _isLoading;
         private ObservableCollection<Parameter> _settings= new ObservableCollection<Parameter>();
 
@@ -88,7 +92,8 @@ namespace LibraryAdmin.Views
 
         /// <summary>
         /// The button sits in a row template, so its DataContext is that row's Parameter. Only when
-        /// the dialog returns true is the list written to Settings.xml and reloaded.
+        /// the dialog returns true is every row written back to Settings.xml, the other serials'
+        /// rows unchanged, and the list reloaded.
         /// </summary>
         private async void btnChangeValue_Click(object sender, RoutedEventArgs e)
         {
@@ -102,15 +107,16 @@ namespace LibraryAdmin.Views
             bool? result = addAlarmWindow.ShowDialog();
             if (result == true)
             {
-                Settings.Select(s => s.DbParam).ToList().SerializeObjectToXML(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Settings.xml"));
+                _allSettings.SerializeObjectToXML(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Settings.xml"));
                 await UpdateData();
                 
             }
         }
 
         /// <summary>
-        /// Rebuilds the grid from Settings.xml. The list is cleared first, so a read or parse
-        /// failure leaves the grid empty rather than stale, and IsLoading is always reset.
+        /// Rebuilds the grid from this serial's rows of Settings.xml. The list is cleared first, so
+        /// a read or parse failure leaves the grid empty rather than stale, and IsLoading is always
+        /// reset.
         /// </summary>
         public async Task UpdateData()
         {
@@ -119,7 +125,8 @@ namespace LibraryAdmin.Views
             try
             {
                 List<web_ConfigGetResult> respons = SerializeDeserialize.DeserializeObjectFromXML<List<web_ConfigGetResult>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Settings.xml"));
-                foreach(var res in respons)
+                _allSettings = respons;
+                foreach(var res in respons.Where(r => r.SerialID == _serialId))
                 {
                     Settings.Add(new Parameter(res));
                 }
