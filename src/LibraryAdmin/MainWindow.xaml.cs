@@ -326,13 +326,22 @@ namespace LibraryAdmin
         }
 
         /// <summary>
-        /// Reads DB/Events.xml and keeps the events of the selected dates, the end date included,
-        /// and with a serial only that serial's events.
+        /// Reads DB/Events.xml and keeps the events of the selected dates and, with a serial, only
+        /// that serial's events.
         /// </summary>
         private void LoadEvents(int? serialId)
         {
             Events = SerializeDeserialize.DeserializeObjectFromXML<List<web_ComplexEventsGetResult>>(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"DB/Events.xml"))
-                ?.Where(ev => ev.DateCreated >= DateStart.Date && ev.DateCreated < DateEnd.Date.AddDays(1) && (serialId == null || ev.SerialID == serialId)).ToList();
+                ?.Where(ev => IsInRange(ev.DateCreated, DateStart, DateEnd) && (serialId == null || ev.SerialID == serialId)).ToList();
+        }
+
+        /// <summary>
+        /// True for a moment within the selected dates, from the start date through the whole end
+        /// date. A missing date is never in range.
+        /// </summary>
+        public static bool IsInRange(DateTime? date, DateTime start, DateTime end)
+        {
+            return date >= start.Date && date < end.Date.AddDays(1);
         }
 
         public Module SelectedModule

@@ -101,7 +101,7 @@ namespace LibraryAdmin.Views
                 // Every gate's alarms from Alarms.xml in the application folder, of the selected
                 // dates, the end date included.
                 Alarms = SerializeDeserialize.DeserializeObjectFromXML<List<web_GetAlarmsListResult>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Alarms.xml"))
-                    ?.Where(a => a.Date >= _start.Date && a.Date < _end.Date.AddDays(1)).ToList();
+                    ?.Where(a => MainWindow.IsInRange(a.Date, _start, _end)).ToList();
                 // Only descending order is re-sorted by Date. Any other state, including no sort,
                 // keeps the order from the file.
                 if(_lastDirection==ListSortDirection.Descending)

@@ -223,21 +223,13 @@ namespace LibraryAdmin.Views
             var cnt = GenDates(_start.Date, _end.Date.AddHours(23).AddMinutes(59).AddSeconds(59).AddMilliseconds(999), CountersMode, groupper);
             // Each bucket sums the gate's entries and exits of the selected dates that fall in it.
             var stat = SerializeDeserialize.DeserializeObjectFromXML<List<web_GateStatGetResult>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GateStat.xml"))
-                .Where(s => s.GateID == _gateId && s.Date.HasValue && IsInRange(s.Date.Value)).GroupBy(s => groupper(s.Date.Value)).ToDictionary(s => s.Key);
+                .Where(s => s.GateID == _gateId && MainWindow.IsInRange(s.Date, _start, _end)).GroupBy(s => groupper(s.Date.Value)).ToDictionary(s => s.Key);
             Counters = cnt.Select(d => new web_GateStatGetResult
             {
                 Date = d,
                 ValueIn = stat.ContainsKey(d) ? stat[d].Sum(s => s.ValueIn) : 0,
                 ValueOut = stat.ContainsKey(d) ? stat[d].Sum(s => s.ValueOut) : 0
             }).ToList();
-        }
-
-        /// <summary>
-        /// True for a moment within the selected dates, the end date included.
-        /// </summary>
-        private bool IsInRange(DateTime date)
-        {
-            return date >= _start.Date && date < _end.Date.AddDays(1);
         }
 
         private async Task LoadAlarms()
@@ -399,7 +391,7 @@ namespace LibraryAdmin.Views
             {
                 // The gate's alarms of the selected dates, the end date included.
                 AlarmsDetails = SerializeDeserialize.DeserializeObjectFromXML<List<web_GetAlarmsListResult>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Alarms.xml"))
-                    .Where(a => a.GateID == _gateId && IsInRange(a.Date)).ToList();
+                    .Where(a => a.GateID == _gateId && MainWindow.IsInRange(a.Date, _start, _end)).ToList();
                 // Only descending order needs re-sorting; otherwise the list keeps its existing
                 // order.
                 if (_lastDirection == ListSortDirection.Descending)

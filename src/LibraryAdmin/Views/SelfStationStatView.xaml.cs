@@ -111,7 +111,7 @@ namespace LibraryAdmin.Views
                 {
                     case DeviceType.SelfStation:
                         SelfStat = SerializeDeserialize.DeserializeObjectFromXML<List<AlvoVex.web_SelfStationStatGetResult>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SelfStat.xml"))
-                            ?.Where(r => r.DateCreated >= _start.Date && r.DateCreated < _end.Date.AddDays(1)).ToList();
+                            ?.Where(r => MainWindow.IsInRange(r.DateCreated, _start, _end)).ToList();
 
                         if (SelfStat == null)
                         { 
@@ -121,7 +121,7 @@ namespace LibraryAdmin.Views
                         break;
                     case DeviceType.SelfReturnStation:
                         ReturnStat = SerializeDeserialize.DeserializeObjectFromXML<List<AlvoVex.web_ReturnStationStatGetResult>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ReturnStat.xml"))
-                            ?.Where(r => r.DateCreated >= _start.Date && r.DateCreated < _end.Date.AddDays(1)).ToList();
+                            ?.Where(r => MainWindow.IsInRange(r.DateCreated, _start, _end)).ToList();
                         if (ReturnStat == null)
                         {
                             MessageBox.Show("Ошибка подключения к БД", "AdminLibraryServer", MessageBoxButton.OK, MessageBoxImage.Hand);

@@ -75,7 +75,7 @@ namespace LibraryAdmin.Views
             {
                 this.BooksOnShelf = SerializeDeserialize.DeserializeObjectFromXML<List<AlvoVex.web_BooksOnlineGetResult>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BooksOnShelf.xml"));
                 this.ShelfStat = SerializeDeserialize.DeserializeObjectFromXML<List<AlvoVex.web_SmartShelfStatGetResult>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ShelfStat.xml"))
-                    ?.Where(r => r.DateCreated >= this._start.Date && r.DateCreated < this._end.Date.AddDays(1)).ToList();
+                    ?.Where(r => MainWindow.IsInRange(r.DateCreated, this._start, this._end)).ToList();
                 this.ShelfReturnes = SerializeDeserialize.DeserializeObjectFromXML<List<AlvoVex.web_SmartShelfReturnesGetResult>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ShelfReturnes.xml"));
 
                 // A null from any of the three reads shows a single error box. Lists that did load
