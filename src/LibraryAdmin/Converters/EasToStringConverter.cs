@@ -11,7 +11,15 @@ namespace LibraryAdmin.Converters
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            switch (value as int?)
+            return EasToString(value as int?);
+        }
+
+        /// <summary>
+        /// The same text for the grids and the CSV reports; -1 (unknown) is blank too.
+        /// </summary>
+        public static string EasToString(int? eas)
+        {
+            switch (eas)
             {
                 case 0:
                     return "нет";

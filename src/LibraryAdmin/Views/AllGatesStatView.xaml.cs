@@ -1,4 +1,5 @@
 using AlvoVex;
+using LibraryAdmin.Converters;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -174,7 +175,7 @@ namespace LibraryAdmin.Views
                                 String.Format("{0}{1}{2}",
                                     Alarms.IndexOf(b) + 1, delimiter, b.Date.ToString("dd.MM.yyyy HH:mm:ss") + delimiter
                                     + "\"" + b.Code + "\"" + delimiter + "\"" + b.BookName + "\"" + delimiter + "\"" + b.Isil + "\"" + delimiter +
-                                    "\"" + b.InvNumber + "\"" + delimiter + "\"" + b.Place + "\"" + delimiter + "\"" + EasToString(b.Eas) + "\"")
+                                    "\"" + b.InvNumber + "\"" + delimiter + "\"" + b.Place + "\"" + delimiter + "\"" + EasToStringConverter.EasToString(b.Eas) + "\"")
                                 ).ToArray());
             else
                 return
@@ -186,22 +187,6 @@ namespace LibraryAdmin.Views
                                       Alarms.IndexOf(b) + 1, delimiter, b.Date.ToString("dd.MM.yyyy HH:mm:ss") + delimiter
                                       + "\"" + b.Code + "\"" + delimiter + "\"" + b.BookName + "\"")
                                   ).ToArray());
-        }
-
-        /// <summary>
-        /// 0 becomes "нет" and 1 becomes "да". Any other value leaves the cell empty.
-        /// </summary>
-        private string EasToString(int eas)
-        {
-            switch (eas)
-            {
-                case 0:
-                    return "нет";
-                case 1:
-                    return "да";
-                default:
-                    return "";
-            }
         }
 
         private void grdAlarms_LoadingRow(object sender, DataGridRowEventArgs e)

@@ -624,7 +624,7 @@ namespace LibraryAdmin.Views
                 "ISIL" + delimiter + "Инв.номер" + delimiter + "Место хранения" + delimiter + "Противокражный бит\r\n" + string.Join("\r\n", AlarmsDetails.Select(b =>
                     $"{AlarmsDetails.IndexOf(b) + 1}{delimiter}{b.Date.ToString("dd.MM.yyyy HH:mm:ss")}{delimiter}" +
                         $"\"{b.Code}\"{delimiter}\"{b.BookName}\"{delimiter}\"{b.Isil}\"{delimiter}" +
-                        $"\"{b.InvNumber}\"{delimiter}\"{b.Place}\"{delimiter}\"{EasToString(b.Eas)}\"").ToArray());
+                        $"\"{b.InvNumber}\"{delimiter}\"{b.Place}\"{delimiter}\"{EasToStringConverter.EasToString(b.Eas)}\"").ToArray());
 
         }
 
@@ -655,22 +655,6 @@ namespace LibraryAdmin.Views
                     return "yyyy";
                 default:
                     return "dd.MM.yyyy";
-            }
-        }
-
-        /// <summary>
-        /// Eas 0 is "нет", 1 is "да", and any other value, including -1, is blank.
-        /// </summary>
-        private string EasToString(int eas)
-        {
-            switch (eas)
-            {
-                case 0:
-                    return "нет";
-                case 1:
-                    return "да";
-                default:
-                    return "";
             }
         }
 
