@@ -29,7 +29,7 @@ namespace AlvoVex.Properties
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ConnectionString)]
         [global::System.Configuration.DefaultSettingValueAttribute("Data Source=workstation.example;Initial Catalog=TelriRia_Library;Persist Security Info=True;User " +
-            "ID=sa;Password=<password>;MultipleActiveResultSets=True")]
+            "ID=sa;MultipleActiveResultSets=True")]
         public string TelriRia_LibraryConnectionString1 {
             get {
                 return ((string)(this["TelriRia_LibraryConnectionString1"]));
@@ -40,7 +40,7 @@ namespace AlvoVex.Properties
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ConnectionString)]
         [global::System.Configuration.DefaultSettingValueAttribute("Data Source=sql-server.example;Initial Catalog=TelriRia_Library;Persist Security Info=True;Use" +
-            "r ID=sa;Password=<password>;MultipleActiveResultSets=True")]
+            "r ID=sa;MultipleActiveResultSets=True")]
         public string TelriRia_LibraryConnectionString2 {
             get {
                 return ((string)(this["TelriRia_LibraryConnectionString2"]));
@@ -51,7 +51,7 @@ namespace AlvoVex.Properties
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.ConnectionString)]
         [global::System.Configuration.DefaultSettingValueAttribute("Data Source=sql-server.example;Initial Catalog=TelriRia_Library;Persist Security Info=True;Use" +
-            "r ID=sa;Password=<password>")]
+            "r ID=sa")]
         public string TelriRia_LibraryConnectionString3 {
             get {
                 return ((string)(this["TelriRia_LibraryConnectionString3"]));
