@@ -1734,8 +1734,26 @@ namespace AlvoVex
 	public partial class web_RulesGetResult
 	{
 		
+		private int _AccessType;
+		
 		public web_RulesGetResult()
 		{
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_AccessType", DbType="Int NOT NULL")]
+		public int AccessType
+		{
+			get
+			{
+				return this._AccessType;
+			}
+			set
+			{
+				if ((this._AccessType != value))
+				{
+					this._AccessType = value;
+				}
+			}
 		}
 	}
 	

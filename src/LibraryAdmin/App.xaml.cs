@@ -23,9 +23,10 @@ namespace LibraryAdmin
             settings = new Inventory.Settings.SettingsHolder(new Inventory.Settings.FileSettings("settings.xml"));
 
             // A missing key gets this default in the holder. Update is not called here, so the
-            // default is not written to the file.
+            // default is not written to the file. The default holds no password: the file's
+            // ConnectionString carries the credentials.
             conStr = settings.Get("ConnectionString",
-                "Data Source=gate-server.example,1433;Initial Catalog=TelriRia_Library;Persist Security Info=True;User ID=sa;Password=<password>;MultipleActiveResultSets=True");
+                "Data Source=gate-server.example,1433;Initial Catalog=TelriRia_Library;Persist Security Info=True;User ID=sa;MultipleActiveResultSets=True");
 
             // Only the exact lowercase "true" enables it.
             ShowAdditionalGateStat = settings.Get("ShowAdditionalGateStat", "true") == "true";

@@ -29,13 +29,22 @@ namespace LibraryAdmin
         }
 
         /// <summary>
-        /// e is null when called from the key handler. Setting DialogResult closes a window opened
-        /// with ShowDialog.
+        /// e is null when called from the key handler. The database checks the name and password,
+        /// and its row gives the access level. Setting DialogResult closes a window opened with
+        /// ShowDialog; a refused login keeps the window open.
         /// </summary>
         async private void btnLogin_Click(object sender, RoutedEventArgs e)
         {
             login = tbLogin.Text;
             password = tbPassword.Password;
+            var rules = await App.DataBase.CheckLogin(login, password);
+            if (rules == null)
+            {
+                // IsDbOk tells a wrong login from a database that could not be reached.
+                MessageBox.Show(App.DataBase.IsDbOk ? "Неверный логин или пароль" : "Ошибка подключения к БД", "AdminLibraryServer", MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
+            }
+            AccessType = rules.AccessType;
             DialogResult = true;
         }
     }

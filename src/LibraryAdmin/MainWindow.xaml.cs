@@ -122,8 +122,8 @@ namespace LibraryAdmin
         /// <summary>
         /// Rebuilds the device tree from DB/Devices.xml, Gates.xml and Serials.xml next to the
         /// executable. If any file yields null, IsDbConnected becomes false and the tree stays
-        /// empty. Any exception, such as a device with a null ID or ModuleID, ends loading silently
-        /// and keeps the nodes added so far.
+        /// empty. Any exception, such as a device with a null ID or ModuleID, ends loading with an
+        /// error box and keeps the nodes added so far.
         /// </summary>
         public void LoadDbData()
         {
@@ -182,7 +182,9 @@ namespace LibraryAdmin
                 }
             }
             catch
-            { }
+            {
+                MessageBox.Show("Ошибка подключения к БД", "AdminLibraryServer", MessageBoxButton.OK, MessageBoxImage.Error);
+            }
             finally
             {
                 IsLoading = false;
@@ -265,9 +267,9 @@ namespace LibraryAdmin
                 LoadEvents(null);
                 return;
             }
-            // Continues only if some serial's ID equals module.Id. Otherwise the previous view and
-            // events stay in place and _currentSerialId is null.
-            _currentSerialId = _serials.FirstOrDefault(s => s.ID == module.Id)?.ID;
+            // Continues only if the node's serial is in the serials list. Otherwise the previous
+            // view and events stay in place and _currentSerialId is null.
+            _currentSerialId = _serials.FirstOrDefault(s => s.ID == module.SerialId)?.ID;
             if (_currentSerialId == null)
                 return;
 
@@ -454,9 +456,10 @@ namespace LibraryAdmin
             var delimiter = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
 
             string data = "Дата" + delimiter + "Cобытие\r\n";
-            // Each comment is quoted so a separator inside it stays in one cell. Rows are joined
-            // with CRLF, with none after the last; an empty list gives only the header.
-            data += string.Join("\r\n", Events.Select(b => b.DateCreated.ToString("dd.MM.yyyy HH:mm:ss") + delimiter + "\"" + b.Comment + "\"").ToArray());
+            // Each comment is quoted, its own quotes doubled, so a separator inside it stays in one
+            // cell. Rows are joined with CRLF, with none after the last; an empty list gives only the
+            // header.
+            data += string.Join("\r\n", Events.Select(b => b.DateCreated.ToString("dd.MM.yyyy HH:mm:ss") + delimiter + "\"" + b.Comment?.Replace("\"", "\"\"") + "\"").ToArray());
 
             return data;
         }

@@ -20,8 +20,7 @@ namespace LibraryAdmin.Db
 
         /// <summary>
         /// Serialises access to _db, because a DataContext is not thread-safe and the queries run
-        /// on thread-pool tasks. Methods that use _db without taking this lock can run at the same
-        /// time as locked ones.
+        /// on thread-pool tasks.
         /// </summary>
         private object locker = new object();
 
@@ -64,9 +63,9 @@ namespace LibraryAdmin.Db
         #region CheckLogin(string login, string password)
 
         /// <summary>
-        /// Returns the first row from web_RulesGet for these credentials. An empty result makes [0]
-        /// throw, so a wrong login looks the same as a database failure: null is returned and
-        /// IsDbOk becomes false.
+        /// Returns the first row from web_RulesGet for these credentials, or null when they match no
+        /// row. A wrong login leaves IsDbOk true, so it is told apart from a database failure,
+        /// which also returns null but makes IsDbOk false.
         /// </summary>
         public async Task<web_RulesGetResult> CheckLogin(string login, string password)
         {
@@ -78,7 +77,7 @@ namespace LibraryAdmin.Db
                 {
                     lock (locker)
                     {
-                        var devices = _db.web_RulesGet(login, password).ToList()[0];
+                        var devices = _db.web_RulesGet(login, password).FirstOrDefault();
 
                         return devices;
                     }
@@ -725,33 +724,34 @@ namespace LibraryAdmin.Db
         /// <returns>True - если все хорошо</returns>
         public async Task<bool> AddUpdateGate(lib_Gate gate)
         {
-            // The write methods below, but for UpdateModuleName, use _db without taking locker, so
-            // they can run at the same time as a locked query on the shared context.
             try
             {
                 await Task.Factory.StartNew(() =>
                 {
-                    // An ID of 0 marks a new gate. Any other ID updates an existing row. If no row
-                    // has that ID, nothing is changed and the call still returns true.
-                    if (gate.ID == 0)
+                    lock (locker)
                     {
-                        _db.lib_Gates.InsertOnSubmit(gate);
-                    }
-                    else
-                    {
-                        lib_Gate g = _db.lib_Gates.FirstOrDefault(b => b.ID == gate.ID);
-
-                        if (g != null)
+                        // An ID of 0 marks a new gate. Any other ID updates an existing row. If no row
+                        // has that ID, nothing is changed and the call still returns true.
+                        if (gate.ID == 0)
                         {
-                            // Only Caption and ConfigString are copied onto the tracked entity.
-                            // Other fields on the passed gate are ignored in an update.
-                            g.Caption = gate.Caption;
-                            g.ConfigString = gate.ConfigString;
+                            _db.lib_Gates.InsertOnSubmit(gate);
                         }
+                        else
+                        {
+                            lib_Gate g = _db.lib_Gates.FirstOrDefault(b => b.ID == gate.ID);
+
+                            if (g != null)
+                            {
+                                // Only Caption and ConfigString are copied onto the tracked entity.
+                                // Other fields on the passed gate are ignored in an update.
+                                g.Caption = gate.Caption;
+                                g.ConfigString = gate.ConfigString;
+                            }
+                        }
+                        // Also submits any other pending changes on the shared context, not only this
+                        // gate.
+                        _db.SubmitChanges();
                     }
-                    // Also submits any other pending changes on the shared context, not only this
-                    // gate.
-                    _db.SubmitChanges();
                 });
                 IsDbOk = true;
                 return true;
@@ -777,23 +777,26 @@ namespace LibraryAdmin.Db
             {
                 await Task.Factory.StartNew(() =>
                 {
-                    // Same rule as for gates: an ID of 0 inserts a new banner. On update, only the
-                    // show dates are copied, and an unknown ID changes nothing.
-                    if (banner.ID == 0)
+                    lock (locker)
                     {
-                        _db.lib_Banners.InsertOnSubmit(banner);
-                    }
-                    else
-                    {
-                        lib_Banner b = _db.lib_Banners.FirstOrDefault(k => k.ID == banner.ID);
-
-                        if (b != null)
+                        // Same rule as for gates: an ID of 0 inserts a new banner. On update, only the
+                        // show dates are copied, and an unknown ID changes nothing.
+                        if (banner.ID == 0)
                         {
-                            b.StartShowDate = banner.StartShowDate;
-                            b.EndShowDate = banner.EndShowDate;
+                            _db.lib_Banners.InsertOnSubmit(banner);
                         }
+                        else
+                        {
+                            lib_Banner b = _db.lib_Banners.FirstOrDefault(k => k.ID == banner.ID);
+
+                            if (b != null)
+                            {
+                                b.StartShowDate = banner.StartShowDate;
+                                b.EndShowDate = banner.EndShowDate;
+                            }
+                        }
+                        _db.SubmitChanges();
                     }
-                    _db.SubmitChanges();
                 });
                 IsDbOk = true;
                 return true;
@@ -819,11 +822,14 @@ namespace LibraryAdmin.Db
             {
                 await Task.Factory.StartNew(() =>
                 {
-                    // The banner must be attached to this context. An instance from another
-                    // context, or an ID not in the database, makes the delete or the submit throw,
-                    // and the method then returns false.
-                    _db.lib_Banners.DeleteOnSubmit(b);
-                    _db.SubmitChanges();
+                    lock (locker)
+                    {
+                        // The banner must be attached to this context. An instance from another
+                        // context, or an ID not in the database, makes the delete or the submit throw,
+                        // and the method then returns false.
+                        _db.lib_Banners.DeleteOnSubmit(b);
+                        _db.SubmitChanges();
+                    }
                 });
                 IsDbOk = true;
                 return true;
