@@ -62,7 +62,8 @@ namespace LibraryAdmin.Views
 
         /// <summary>
         /// Only .png and .jpeg files are offered. The whole file is read into memory and handed to
-        /// Banner.LoadImage; the int cast limits the size to 2 GB.
+        /// Banner.LoadImage; the int cast limits the size to 2 GB. The file is opened for reading
+        /// only, so a read-only file or one another program reads can be chosen.
         /// </summary>
         private void btnLoadImage_Click(object sender, RoutedEventArgs e)
         {
@@ -74,7 +75,7 @@ namespace LibraryAdmin.Views
             {
                 string path = op.FileName;
                 long length = new FileInfo(path).Length;
-                using (Stream fs = File.Open(path, FileMode.Open))
+                using (Stream fs = File.OpenRead(path))
                 {
                     BinaryReader br = new BinaryReader(fs);
                     byte[] byteArray = br.ReadBytes((int)(fs.Length));

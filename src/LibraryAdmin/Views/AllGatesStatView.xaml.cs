@@ -113,7 +113,8 @@ namespace LibraryAdmin.Views
             }
             catch (Exception e)
             {
-
+                // A missing or unreadable Alarms.xml keeps the list as it was and says so.
+                MessageBox.Show("Ошибка подключения к БД", "AdminLibraryServer", MessageBoxButton.OK, MessageBoxImage.Error);
             }
             finally
             {
@@ -164,7 +165,7 @@ namespace LibraryAdmin.Views
             string delimiter = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
 
             // The export includes the same extra columns that the grid shows when
-            // ShowAdditionalGateStat is set.
+            // ShowAdditionalGateStat is set. Text fields are quoted, their own quotes doubled.
             if (App.ShowAdditionalGateStat)
                 return
                     "№" + delimiter + "Дата" + delimiter + "Код экземпляра" + delimiter + "Наименование" 
@@ -174,8 +175,8 @@ namespace LibraryAdmin.Views
                                 b =>
                                 String.Format("{0}{1}{2}",
                                     Alarms.IndexOf(b) + 1, delimiter, b.Date.ToString("dd.MM.yyyy HH:mm:ss") + delimiter
-                                    + "\"" + b.Code + "\"" + delimiter + "\"" + b.BookName + "\"" + delimiter + "\"" + b.Isil + "\"" + delimiter +
-                                    "\"" + b.InvNumber + "\"" + delimiter + "\"" + b.Place + "\"" + delimiter + "\"" + EasToStringConverter.EasToString(b.Eas) + "\"")
+                                    + "\"" + b.Code?.Replace("\"", "\"\"") + "\"" + delimiter + "\"" + b.BookName?.Replace("\"", "\"\"") + "\"" + delimiter + "\"" + b.Isil?.Replace("\"", "\"\"") + "\"" + delimiter +
+                                    "\"" + b.InvNumber?.Replace("\"", "\"\"") + "\"" + delimiter + "\"" + b.Place?.Replace("\"", "\"\"") + "\"" + delimiter + "\"" + EasToStringConverter.EasToString(b.Eas) + "\"")
                                 ).ToArray());
             else
                 return
@@ -185,7 +186,7 @@ namespace LibraryAdmin.Views
                                   b =>
                                   String.Format("{0}{1}{2}",
                                       Alarms.IndexOf(b) + 1, delimiter, b.Date.ToString("dd.MM.yyyy HH:mm:ss") + delimiter
-                                      + "\"" + b.Code + "\"" + delimiter + "\"" + b.BookName + "\"")
+                                      + "\"" + b.Code?.Replace("\"", "\"\"") + "\"" + delimiter + "\"" + b.BookName?.Replace("\"", "\"\"") + "\"")
                                   ).ToArray());
         }
 

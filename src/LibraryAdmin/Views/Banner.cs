@@ -37,12 +37,12 @@ namespace LibraryAdmin.Views
 
 
         /// <summary>
-        /// Null or empty data returns at once, leaving the previous bytes and image unchanged.
+        /// Null or empty data returns at once, leaving the previous bytes and image unchanged. So
+        /// does data that is not an image: the bytes are kept only with the image they give.
         /// </summary>
         public void LoadImage(byte[] imageData)
         {
             if (imageData == null || imageData.Length == 0) return;
-            _imageData = imageData;
             try
             {
                 var image = new BitmapImage();
@@ -63,6 +63,7 @@ namespace LibraryAdmin.Views
                 // one that created it.
                 image.Freeze();
                 ImageSource = image;
+                _imageData = imageData;
             }
             catch (Exception ex)
             {

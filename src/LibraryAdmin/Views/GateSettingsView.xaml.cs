@@ -70,6 +70,13 @@ namespace LibraryAdmin.Views
                 // _gates.
                 if (newGate.DbId == 0)
                 {
+                    // A new gate belongs to the gate service; without its serial nothing is saved.
+                    var service = _serials.FirstOrDefault(s => s.ModuleID == 1);
+                    if (service == null)
+                    {
+                        MessageBox.Show("Не найдена служба ворот", "AdminLibraryServer", MessageBoxButton.OK, MessageBoxImage.Error);
+                        return;
+                    }
                     // ConfigString is stored as "IP=<ip>;Port=<port>", the same form LoadGateList
                     // parses back.
                     dbGate=new lib_Gate()
@@ -77,7 +84,7 @@ namespace LibraryAdmin.Views
                         Caption = newGate.Caption,
                         ConfigString = String.Format("IP={0};Port={1}", newGate.Ip, newGate.Port),
                         IsActive = true,
-                       ServiceSerialID = _serials.Where(s=>s.ModuleID==1).First().ID,
+                       ServiceSerialID = service.ID,
                        Serial = Guid.NewGuid().ToString().Replace("{", "").Replace("}", "").Substring(0, 23).ToUpper(),
                        // The next free ID, as the database's identity would give it.
                        ID = _gates.Select(gt => gt.ID).DefaultIfEmpty().Max() + 1

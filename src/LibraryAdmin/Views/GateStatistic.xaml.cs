@@ -540,7 +540,7 @@ namespace LibraryAdmin.Views
                         "|JPEG Image (.jpeg)|*.jpeg" +
                         "|Png Image (.png)|*.png" +
                         "|Tiff Image (.tiff)|*.tiff" +
-                        "|Wmf Image (.wmf)|*.wmf";
+                        "|Wmp Image (.wdp)|*.wdp";
             if (saveFileDialog.ShowDialog().Value)
             {
                 using (var fs = saveFileDialog.OpenFile())
@@ -594,10 +594,11 @@ namespace LibraryAdmin.Views
                 return "№" + delimiter + "Дата" + delimiter + "Срабатываний ПКС\r\n" + string.Join("\r\n", Alarms.Select(b =>
                     $"{Alarms.IndexOf(b) + 1}{delimiter}{b.Date.Value.ToString(dateFormat)}{delimiter}{b.Count}").ToArray());
             }
-            // Place is wrapped in quotes so a delimiter inside it stays in one cell.
+            // Place is wrapped in quotes, its own quotes doubled, so a delimiter inside it stays in
+            // one cell.
             return "№" + delimiter + "Дата" + delimiter + "Место хранения" + delimiter + "Актив. бит" + delimiter + "Деактив. бит" + delimiter + "Неопознанных\r\n" + string.Join("\r\n", AdditionalAlarms.Select(b =>
                 $"{AdditionalAlarms.IndexOf(b) + 1}{delimiter}{b.DateCreated.ToString(dateFormat)}{delimiter}" +
-                $"\"{b.Place}\"{delimiter}{b.EasOnCount}{delimiter}{b.EasOffCount}{delimiter}{b.UnknownEasCount}").ToArray());
+                $"\"{b.Place?.Replace("\"", "\"\"")}\"{delimiter}{b.EasOnCount}{delimiter}{b.EasOffCount}{delimiter}{b.UnknownEasCount}").ToArray());
         }
 
         private string GetCountersStatReportString()
@@ -618,13 +619,13 @@ namespace LibraryAdmin.Views
                 // grid.
                 return "№" + delimiter + "Дата" + delimiter + "Код экземпляра" + delimiter + "Наименование\r\n" + string.Join("\r\n", AlarmsDetails.Select(b =>
                     $"{AlarmsDetails.IndexOf(b) + 1}{delimiter}{b.Date.ToString("dd.MM.yyyy HH:mm:ss")}{delimiter}" +
-                        $"\"{b.Code}\"{delimiter}\"{b.BookName}\"").ToArray());
+                        $"\"{b.Code?.Replace("\"", "\"\"")}\"{delimiter}\"{b.BookName?.Replace("\"", "\"\"")}\"").ToArray());
             }
             return "№" + delimiter + "Дата" + delimiter + "Код экземпляра" + delimiter + "Наименование" + delimiter +
                 "ISIL" + delimiter + "Инв.номер" + delimiter + "Место хранения" + delimiter + "Противокражный бит\r\n" + string.Join("\r\n", AlarmsDetails.Select(b =>
                     $"{AlarmsDetails.IndexOf(b) + 1}{delimiter}{b.Date.ToString("dd.MM.yyyy HH:mm:ss")}{delimiter}" +
-                        $"\"{b.Code}\"{delimiter}\"{b.BookName}\"{delimiter}\"{b.Isil}\"{delimiter}" +
-                        $"\"{b.InvNumber}\"{delimiter}\"{b.Place}\"{delimiter}\"{EasToStringConverter.EasToString(b.Eas)}\"").ToArray());
+                        $"\"{b.Code?.Replace("\"", "\"\"")}\"{delimiter}\"{b.BookName?.Replace("\"", "\"\"")}\"{delimiter}\"{b.Isil?.Replace("\"", "\"\"")}\"{delimiter}" +
+                        $"\"{b.InvNumber?.Replace("\"", "\"\"")}\"{delimiter}\"{b.Place?.Replace("\"", "\"\"")}\"{delimiter}\"{EasToStringConverter.EasToString(b.Eas)}\"").ToArray());
 
         }
 

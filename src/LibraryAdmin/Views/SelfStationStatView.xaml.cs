@@ -130,7 +130,11 @@ namespace LibraryAdmin.Views
 
                 }
             }
-            catch { }
+            catch
+            {
+                // A file that is missing or unreadable throws: the same error box.
+                MessageBox.Show("Ошибка подключения к БД", "AdminLibraryServer", MessageBoxButton.OK, MessageBoxImage.Hand);
+            }
             finally { IsLoading = false; }
         }
         

@@ -115,8 +115,8 @@ namespace LibraryAdmin.Views
 
         /// <summary>
         /// Rebuilds the grid from this serial's rows of Settings.xml. The list is cleared first, so
-        /// a read or parse failure leaves the grid empty rather than stale, and IsLoading is always
-        /// reset.
+        /// a read or parse failure leaves the grid empty rather than stale and shows an error box,
+        /// and IsLoading is always reset.
         /// </summary>
         public async Task UpdateData()
         {
@@ -131,7 +131,10 @@ namespace LibraryAdmin.Views
                     Settings.Add(new Parameter(res));
                 }
             }
-            catch { }
+            catch
+            {
+                MessageBox.Show("Ошибка подключения к БД", "AdminLibraryServer", MessageBoxButton.OK, MessageBoxImage.Error);
+            }
             finally { IsLoading = false; }
         }
 

@@ -87,7 +87,9 @@ namespace LibraryAdmin.Views
             }
             catch
             {
-                // ignored
+                // A file that is missing or unreadable throws: the same error box, the lists that
+                // did load stay displayed.
+                MessageBox.Show("Ошибка подключения к БД", "AdminLibraryServer", MessageBoxButton.OK, MessageBoxImage.Error);
             }
             finally
             {
@@ -177,10 +179,10 @@ namespace LibraryAdmin.Views
             var delimiter = System.Globalization.CultureInfo.CurrentCulture.TextInfo.ListSeparator;
 
             string text = ("Название" + delimiter + "Код книги" + delimiter + "Взяли раз" + "\r\n");
-            // Text fields are quoted so a separator inside a title stays in one column; counts are
-            // left bare. Rows are joined with CRLF, so the last row has no line break and an empty
-            // list yields only the header.
-            text += String.Join("\r\n", BooksOnShelf.Select(b => $"\"{b.BookName}\"{delimiter}\"{b.Code}\"{delimiter}{b.Count}").ToArray());
+            // Text fields are quoted, their own quotes doubled, so a separator inside a title stays
+            // in one column; counts are left bare. Rows are joined with CRLF, so the last row has no
+            // line break and an empty list yields only the header.
+            text += String.Join("\r\n", BooksOnShelf.Select(b => $"\"{b.BookName?.Replace("\"", "\"\"")}\"{delimiter}\"{b.Code?.Replace("\"", "\"\"")}\"{delimiter}{b.Count}").ToArray());
             return text;
         }
 
@@ -189,7 +191,7 @@ namespace LibraryAdmin.Views
             var delimiter = System.Globalization.CultureInfo.CurrentCulture.TextInfo.ListSeparator;
 
             string text = ("Название" + delimiter + "Код книги" + delimiter + "Кол-во возвратов" + "\r\n");
-            text += String.Join("\r\n", ShelfReturnes.Select(b => $"\"{b.BookName}\"{delimiter}\"{b.BookCode}\"{delimiter}{b.ReturnesCount}").ToArray());
+            text += String.Join("\r\n", ShelfReturnes.Select(b => $"\"{b.BookName?.Replace("\"", "\"\"")}\"{delimiter}\"{b.BookCode?.Replace("\"", "\"\"")}\"{delimiter}{b.ReturnesCount}").ToArray());
             return text;
         }
 
