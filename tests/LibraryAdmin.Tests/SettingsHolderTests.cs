@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using Inventory.Settings;
 using Xunit;
@@ -26,14 +27,37 @@ namespace LibraryAdmin.Tests
         [Fact]
         public void WrittenSettingsReadBack()
         {
-            var settings = Open();
-            settings.Set("ConnectionString", "Data Source=127.0.0.1");
-            settings.Set("ShowAdditionalGateStat", "false");
-            settings.Update();
+            // A double keeps its value on a locale whose decimal separator is a comma.
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("ru-RU");
+            try
+            {
+                var settings = Open();
+                settings.Set("ConnectionString", "Data Source=127.0.0.1");
+                settings.Set("ShowAdditionalGateStat", "false");
+                settings.Set("Ratio", 0.5);
+                settings.Update();
 
-            var reread = Open();
-            Assert.Equal("Data Source=127.0.0.1", reread.Get("ConnectionString", "default"));
-            Assert.Equal("false", reread.Get("ShowAdditionalGateStat", "true"));
+                var reread = Open();
+                Assert.Equal("Data Source=127.0.0.1", reread.Get("ConnectionString", "default"));
+                Assert.Equal("false", reread.Get("ShowAdditionalGateStat", "true"));
+                Assert.Equal(0.5, reread.Get("Ratio", 1.0));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void AFailedWriteReachesTheCaller()
+        {
+            // The file's folder does not exist, so the file cannot be opened.
+            var settings = new SettingsHolder(new FileSettings(Path.Combine(file, "settings.xml")));
+            settings.Set("A", 1);
+
+            Assert.ThrowsAny<IOException>(() => settings.Update());
+            Assert.ThrowsAny<IOException>(() => settings.UpdateFromXML("<SettingsData><B>2</B></SettingsData>"));
         }
 
         [Fact]

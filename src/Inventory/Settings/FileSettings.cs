@@ -27,11 +27,13 @@ namespace Inventory.Settings
 
         /// <summary>
         /// Rewrites the whole file from the holder's dictionary, one element per key.
-        /// FileMode.Create truncates any existing file, and every exception is swallowed.
+        /// FileMode.Create truncates any existing file. A failure closes the file and reaches the
+        /// caller.
         /// </summary>
         public void Store()
         {
             XmlWriter xw = null;
+            FileStream f = null;
             try
             {
                 var doc = new XmlDocument();
@@ -49,13 +51,13 @@ namespace Inventory.Settings
                 settings.NewLineChars = "\r\n";
                 settings.Indent = true;
                 settings.IndentChars = "    ";
-                var f = new FileStream(file, FileMode.Create);
+                f = new FileStream(file, FileMode.Create);
                 xw = XmlWriter.Create(f, settings);
                 doc.Save(xw);
-                f.Close();
             }
-            catch (Exception)
+            finally
             {
+                if (f != null) f.Close();
             }
         }
     }

@@ -32,11 +32,12 @@ namespace Inventory.Settings
 
         /// <summary>
         /// The holder is marked as changed only when the text form differs, so unchanged values
-        /// cause no write in Update. value must not be null, because ToString is called on it.
+        /// cause no write in Update. value must not be null, because ToString is called on it. A
+        /// double is written with the invariant culture, the culture Get reads it with.
         /// </summary>
         public void Set(string name, object value)
         {
-            var newval = value.ToString();
+            var newval = value is double ? ((double)value).ToString(NumberFormatInfo.InvariantInfo) : value.ToString();
             if (Settings.ContainsKey(name))
             {
                 if (newval != Settings[name])
@@ -126,7 +127,8 @@ namespace Inventory.Settings
 
         /// <summary>
         /// Merges the elements into the current settings, keeping keys not present in XMLData, then
-        /// saves if anything changed. Errors are swallowed.
+        /// saves if anything changed. Errors in XMLData are swallowed; a failed save reaches the
+        /// caller.
         /// </summary>
         public void UpdateFromXML(string XMLData)
         {
@@ -147,12 +149,13 @@ namespace Inventory.Settings
                 }
 
                 xr.Close();
-                Update();
             }
             catch (Exception)
             {
                 if (xr != null) xr.Close();
+                return;
             }
+            Update();
         }
 
         /// <summary>
@@ -183,11 +186,13 @@ namespace Inventory.Settings
 
         /// <summary>
         /// Writes the given values, not the holder's, to settings.xml in the working directory.
-        /// Settings and the changed flag are left as they are.
+        /// Settings and the changed flag are left as they are. A failure closes the file and reaches
+        /// the caller.
         /// </summary>
         public void SaveSettingToFile(Dictionary<string, string> values)
         {
             XmlWriter xw = null;
+            FileStream f = null;
             try
             {
                 var doc = new XmlDocument();
@@ -206,13 +211,13 @@ namespace Inventory.Settings
                 settings.Indent = true;
                 settings.IndentChars = "    ";
 
-                var f = new FileStream("settings.xml", FileMode.Create);
+                f = new FileStream("settings.xml", FileMode.Create);
                 xw = XmlWriter.Create(f, settings);
                 doc.Save(xw);
-                f.Close();
             }
-            catch
+            finally
             {
+                if (f != null) f.Close();
             }
         }
     }
