@@ -346,6 +346,15 @@ namespace LibraryAdmin
             return date >= start.Date && date < end.Date.AddDays(1);
         }
 
+        /// <summary>
+        /// A text field of the CSV reports: quoted, with its own quotes doubled, so a separator or
+        /// a quote inside it stays in one cell. A missing text gives an empty cell.
+        /// </summary>
+        public static string CsvText(string text)
+        {
+            return "\"" + text?.Replace("\"", "\"\"") + "\"";
+        }
+
         public Module SelectedModule
         {
             get { return _selectedModule; }
@@ -459,7 +468,7 @@ namespace LibraryAdmin
             // Each comment is quoted, its own quotes doubled, so a separator inside it stays in one
             // cell. Rows are joined with CRLF, with none after the last; an empty list gives only the
             // header.
-            data += string.Join("\r\n", Events.Select(b => b.DateCreated.ToString("dd.MM.yyyy HH:mm:ss") + delimiter + "\"" + b.Comment?.Replace("\"", "\"\"") + "\"").ToArray());
+            data += string.Join("\r\n", Events.Select(b => b.DateCreated.ToString("dd.MM.yyyy HH:mm:ss") + delimiter + CsvText(b.Comment)).ToArray());
 
             return data;
         }

@@ -175,8 +175,8 @@ namespace LibraryAdmin.Views
                                 b =>
                                 String.Format("{0}{1}{2}",
                                     Alarms.IndexOf(b) + 1, delimiter, b.Date.ToString("dd.MM.yyyy HH:mm:ss") + delimiter
-                                    + "\"" + b.Code?.Replace("\"", "\"\"") + "\"" + delimiter + "\"" + b.BookName?.Replace("\"", "\"\"") + "\"" + delimiter + "\"" + b.Isil?.Replace("\"", "\"\"") + "\"" + delimiter +
-                                    "\"" + b.InvNumber?.Replace("\"", "\"\"") + "\"" + delimiter + "\"" + b.Place?.Replace("\"", "\"\"") + "\"" + delimiter + "\"" + EasToStringConverter.EasToString(b.Eas) + "\"")
+                                    + MainWindow.CsvText(b.Code) + delimiter + MainWindow.CsvText(b.BookName) + delimiter + MainWindow.CsvText(b.Isil) + delimiter +
+                                    MainWindow.CsvText(b.InvNumber) + delimiter + MainWindow.CsvText(b.Place) + delimiter + "\"" + EasToStringConverter.EasToString(b.Eas) + "\"")
                                 ).ToArray());
             else
                 return
@@ -186,7 +186,7 @@ namespace LibraryAdmin.Views
                                   b =>
                                   String.Format("{0}{1}{2}",
                                       Alarms.IndexOf(b) + 1, delimiter, b.Date.ToString("dd.MM.yyyy HH:mm:ss") + delimiter
-                                      + "\"" + b.Code?.Replace("\"", "\"\"") + "\"" + delimiter + "\"" + b.BookName?.Replace("\"", "\"\"") + "\"")
+                                      + MainWindow.CsvText(b.Code) + delimiter + MainWindow.CsvText(b.BookName))
                                   ).ToArray());
         }
 

@@ -598,7 +598,7 @@ namespace LibraryAdmin.Views
             // one cell.
             return "№" + delimiter + "Дата" + delimiter + "Место хранения" + delimiter + "Актив. бит" + delimiter + "Деактив. бит" + delimiter + "Неопознанных\r\n" + string.Join("\r\n", AdditionalAlarms.Select(b =>
                 $"{AdditionalAlarms.IndexOf(b) + 1}{delimiter}{b.DateCreated.ToString(dateFormat)}{delimiter}" +
-                $"\"{b.Place?.Replace("\"", "\"\"")}\"{delimiter}{b.EasOnCount}{delimiter}{b.EasOffCount}{delimiter}{b.UnknownEasCount}").ToArray());
+                $"{MainWindow.CsvText(b.Place)}{delimiter}{b.EasOnCount}{delimiter}{b.EasOffCount}{delimiter}{b.UnknownEasCount}").ToArray());
         }
 
         private string GetCountersStatReportString()
@@ -619,13 +619,13 @@ namespace LibraryAdmin.Views
                 // grid.
                 return "№" + delimiter + "Дата" + delimiter + "Код экземпляра" + delimiter + "Наименование\r\n" + string.Join("\r\n", AlarmsDetails.Select(b =>
                     $"{AlarmsDetails.IndexOf(b) + 1}{delimiter}{b.Date.ToString("dd.MM.yyyy HH:mm:ss")}{delimiter}" +
-                        $"\"{b.Code?.Replace("\"", "\"\"")}\"{delimiter}\"{b.BookName?.Replace("\"", "\"\"")}\"").ToArray());
+                        $"{MainWindow.CsvText(b.Code)}{delimiter}{MainWindow.CsvText(b.BookName)}").ToArray());
             }
             return "№" + delimiter + "Дата" + delimiter + "Код экземпляра" + delimiter + "Наименование" + delimiter +
                 "ISIL" + delimiter + "Инв.номер" + delimiter + "Место хранения" + delimiter + "Противокражный бит\r\n" + string.Join("\r\n", AlarmsDetails.Select(b =>
                     $"{AlarmsDetails.IndexOf(b) + 1}{delimiter}{b.Date.ToString("dd.MM.yyyy HH:mm:ss")}{delimiter}" +
-                        $"\"{b.Code?.Replace("\"", "\"\"")}\"{delimiter}\"{b.BookName?.Replace("\"", "\"\"")}\"{delimiter}\"{b.Isil?.Replace("\"", "\"\"")}\"{delimiter}" +
-                        $"\"{b.InvNumber?.Replace("\"", "\"\"")}\"{delimiter}\"{b.Place?.Replace("\"", "\"\"")}\"{delimiter}\"{EasToStringConverter.EasToString(b.Eas)}\"").ToArray());
+                        $"{MainWindow.CsvText(b.Code)}{delimiter}{MainWindow.CsvText(b.BookName)}{delimiter}{MainWindow.CsvText(b.Isil)}{delimiter}" +
+                        $"{MainWindow.CsvText(b.InvNumber)}{delimiter}{MainWindow.CsvText(b.Place)}{delimiter}\"{EasToStringConverter.EasToString(b.Eas)}\"").ToArray());
 
         }
 

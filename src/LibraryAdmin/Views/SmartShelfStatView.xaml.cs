@@ -182,7 +182,7 @@ namespace LibraryAdmin.Views
             // Text fields are quoted, their own quotes doubled, so a separator inside a title stays
             // in one column; counts are left bare. Rows are joined with CRLF, so the last row has no
             // line break and an empty list yields only the header.
-            text += String.Join("\r\n", BooksOnShelf.Select(b => $"\"{b.BookName?.Replace("\"", "\"\"")}\"{delimiter}\"{b.Code?.Replace("\"", "\"\"")}\"{delimiter}{b.Count}").ToArray());
+            text += String.Join("\r\n", BooksOnShelf.Select(b => $"{MainWindow.CsvText(b.BookName)}{delimiter}{MainWindow.CsvText(b.Code)}{delimiter}{b.Count}").ToArray());
             return text;
         }
 
@@ -191,7 +191,7 @@ namespace LibraryAdmin.Views
             var delimiter = System.Globalization.CultureInfo.CurrentCulture.TextInfo.ListSeparator;
 
             string text = ("Название" + delimiter + "Код книги" + delimiter + "Кол-во возвратов" + "\r\n");
-            text += String.Join("\r\n", ShelfReturnes.Select(b => $"\"{b.BookName?.Replace("\"", "\"\"")}\"{delimiter}\"{b.BookCode?.Replace("\"", "\"\"")}\"{delimiter}{b.ReturnesCount}").ToArray());
+            text += String.Join("\r\n", ShelfReturnes.Select(b => $"{MainWindow.CsvText(b.BookName)}{delimiter}{MainWindow.CsvText(b.BookCode)}{delimiter}{b.ReturnesCount}").ToArray());
             return text;
         }
 
