@@ -35,7 +35,7 @@ namespace LibraryAdmin
         public delegate void DateChangedHandler(DateTime start, DateTime end);
         public static event DateChangedHandler DateChanged;
         private Module _selectedModule;
-        private bool? _isDbOk = null;
+        private bool? _isDbConnected = null;
         private AccessType _accessLevel;
         public AccessType AccessLevel { get { return _accessLevel; } set { _accessLevel = value; OnPropertyChange("AccessLevel"); } }
         /// <summary>
@@ -45,10 +45,10 @@ namespace LibraryAdmin
         /// </summary>
         public MainWindow()
         {
-            var loginFrom = new LoginWindow();
-            var res = loginFrom.ShowDialog();
+            var loginForm = new LoginWindow();
+            var res = loginForm.ShowDialog();
             if (res == true)
-                AccessLevel = (AccessType)loginFrom.AccessType;
+                AccessLevel = (AccessType)loginForm.AccessType;
             else
                 System.Environment.Exit(0);
             App.IsAdmin = AccessLevel == AccessType.Admin;
@@ -366,7 +366,7 @@ namespace LibraryAdmin
         /// Null until the first load attempt. After that, the XML loads, the online-state poll and
         /// App.DataBase notifications all write it, and the last write wins.
         /// </summary>
-        public bool? IsDbConnected { get { return _isDbOk; }set { _isDbOk = value; OnPropertyChange("IsDbConnected"); } }
+        public bool? IsDbConnected { get { return _isDbConnected; }set { _isDbConnected = value; OnPropertyChange("IsDbConnected"); } }
 
         public bool IsLoading
         {

@@ -28,7 +28,7 @@ namespace LibraryAdmin
                 ValueType = ConfigValueType.Enum;
                 // Non-numeric text falls back to 0.
                 var en = int.TryParse(param.DbParam.KeyValue, out var r) ? r : 0;
-                chbPrinterMode.SelectedValue = (Enums.PrinterMode)en;
+                cbPrinterMode.SelectedValue = (Enums.PrinterMode)en;
             }
             if (param.DbParam.KeyName.ToUpper().Contains("COLOR"))
             {
@@ -58,7 +58,7 @@ namespace LibraryAdmin
             // Only the editor of the chosen type is shown.
             tbValue.Visibility = ValueType == ConfigValueType.Bool || ValueType == ConfigValueType.Enum ? Visibility.Collapsed : Visibility.Visible;
             cbBoolValue.Visibility = ValueType == ConfigValueType.Bool ? Visibility.Visible : Visibility.Collapsed;
-            chbPrinterMode.Visibility = ValueType == ConfigValueType.Enum ? Visibility.Visible : Visibility.Collapsed;
+            cbPrinterMode.Visibility = ValueType == ConfigValueType.Enum ? Visibility.Visible : Visibility.Collapsed;
 
             Parameter = param;            
             this.DataContext = this;
@@ -92,7 +92,7 @@ namespace LibraryAdmin
                     break;
                 case ConfigValueType.Enum:
                     // Saved as integer text, matching how the constructor parses it.
-                    Parameter.DbParam.KeyValue = ((int)chbPrinterMode.SelectedValue).ToString();                    
+                    Parameter.DbParam.KeyValue = ((int)cbPrinterMode.SelectedValue).ToString();                    
                     break;
             }
             DialogResult = true;

@@ -220,7 +220,7 @@ namespace LibraryAdmin.Db
                     // not served from the context cache.
                     _db.Refresh(RefreshMode.OverwriteCurrentValues, _db.lib_Serials);
                 }
-                var sirials = await Task<List<lib_Serial>>.Factory.StartNew(() =>
+                var serials = await Task<List<lib_Serial>>.Factory.StartNew(() =>
                 {
                     lock (locker)
                     {
@@ -229,7 +229,7 @@ namespace LibraryAdmin.Db
                     }
                 });
                 IsDbOk = true;
-                return sirials;
+                return serials;
             }
             catch (Exception )
             {

@@ -38,7 +38,7 @@ namespace LibraryAdmin.Views
         /// Saving needs both an image and a start date. Setting DialogResult closes the dialog with
         /// a true result.
         /// </summary>
-        private void bntSave_Click(object sender, RoutedEventArgs e)
+        private void btnSave_Click(object sender, RoutedEventArgs e)
         {
             if (this.Banner.ImageSource == null)
             {

@@ -220,11 +220,11 @@ namespace LibraryAdmin.Views
             // The end is pushed to the last millisecond of the end date so the final day's buckets
             // pass the inclusive loop in GenDates. For example, Hours mode on a single day yields
             // 24 buckets, 00:00 to 23:00.
-            var cnt = GenDates(_start.Date, _end.Date.AddHours(23).AddMinutes(59).AddSeconds(59).AddMilliseconds(999), CountersMode, groupper);
+            var dates = GenDates(_start.Date, _end.Date.AddHours(23).AddMinutes(59).AddSeconds(59).AddMilliseconds(999), CountersMode, groupper);
             // Each bucket sums the gate's entries and exits of the selected dates that fall in it.
             var stat = SerializeDeserialize.DeserializeObjectFromXML<List<web_GateStatGetResult>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GateStat.xml"))
                 .Where(s => s.GateID == _gateId && MainWindow.IsInRange(s.Date, _start, _end)).GroupBy(s => groupper(s.Date.Value)).ToDictionary(s => s.Key);
-            Counters = cnt.Select(d => new web_GateStatGetResult
+            Counters = dates.Select(d => new web_GateStatGetResult
             {
                 Date = d,
                 ValueIn = stat.ContainsKey(d) ? stat[d].Sum(s => s.ValueIn) : 0,
@@ -247,8 +247,8 @@ namespace LibraryAdmin.Views
             var alarms = AlarmsDetails?.GroupBy(r => groupper(r.Date)).ToDictionary(r => r.Key, r => new List<web_GateAlarmsGetResult>() {
                 new web_GateAlarmsGetResult { Count = r.Count(), Date = r.Key }});
 
-            var counters = GenDates(_start.Date, _end.Date.AddHours(23).AddMinutes(59).AddSeconds(59).AddMilliseconds(999), CountersMode, groupper);
-            Alarms = counters.Select(d =>
+            var dates = GenDates(_start.Date, _end.Date.AddHours(23).AddMinutes(59).AddSeconds(59).AddMilliseconds(999), CountersMode, groupper);
+            Alarms = dates.Select(d =>
             {
                 var tmp = new web_GateAlarmsGetResult { Date = d };
                 // Every generated bucket becomes a row, and buckets with no alarms keep the
@@ -273,11 +273,11 @@ namespace LibraryAdmin.Views
             var places = AlarmsDetails.Select(d => d.Place).Distinct().ToList();
 
             var groupper = getGroupper(CountersMode);
-            var counters = GenDates(_start.Date, _end.Date.AddHours(23).AddMinutes(59).AddSeconds(59).AddMilliseconds(999), CountersMode, groupper);
+            var dates = GenDates(_start.Date, _end.Date.AddHours(23).AddMinutes(59).AddSeconds(59).AddMilliseconds(999), CountersMode, groupper);
             foreach (var place in places)
             {
                 var alarms = AlarmsDetails?.Where(a => a.Place == place).GroupBy(r => groupper(r.Date)).ToDictionary(r => r.Key, r => r.ToList());
-                var listTemp = counters.Select(d =>
+                var listTemp = dates.Select(d =>
                 {
                     var tmp = new AdditionalAlarmInfo
                     {

@@ -173,22 +173,22 @@ namespace LibraryAdmin.Views
         /// </summary>
         public void SaveReport()
         {
-            string reprotString = null;
+            string reportString = null;
             string reportname = "";
             switch (DeviceType)
             {
                 case DeviceType.SelfStation:
                     reportname = "self_station_report_" + DateTime.Now.ToString("dd_MM_yyyy"); 
-                    reprotString = GetSelfStationStatReportString();
+                    reportString = GetSelfStationStatReportString();
                     break;
                 case DeviceType.SelfReturnStation:
                     reportname = "return_station_report_" + DateTime.Now.ToString("dd_MM_yyyy");
-                    reprotString = GetReturnStationStatReportString();
+                    reportString = GetReturnStationStatReportString();
                     break;
             }
             // A device type with no report format produces no string, so nothing is offered for
             // saving.
-            if (reprotString == null)
+            if (reportString == null)
                 return;
             string ext = "csv";
 
@@ -207,7 +207,7 @@ namespace LibraryAdmin.Views
                 {
                     // Encoding.UTF8 writes a byte order mark, which lets spreadsheet programs
                     // detect UTF-8 and read the Cyrillic headers.
-                    File.WriteAllText(dlg.FileName, reprotString, Encoding.UTF8);
+                    File.WriteAllText(dlg.FileName, reportString, Encoding.UTF8);
                 }
 
                 catch (Exception ex)

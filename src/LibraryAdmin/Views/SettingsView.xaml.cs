@@ -103,8 +103,8 @@ namespace LibraryAdmin.Views
                 return;
             var param = b.DataContext as Parameter;
 
-            UpdateConfigWindow addAlarmWindow = new UpdateConfigWindow(param);
-            bool? result = addAlarmWindow.ShowDialog();
+            UpdateConfigWindow updateConfigWindow = new UpdateConfigWindow(param);
+            bool? result = updateConfigWindow.ShowDialog();
             if (result == true)
             {
                 _allSettings.SerializeObjectToXML(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Settings.xml"));

@@ -128,7 +128,7 @@ namespace LibraryAdmin.Views
             string defaultFileName = "";
             // The indexes follow the tab order in the XAML: 0 is shelf stats, 1 is books on shelf,
             // 2 is returns. Reordering the tabs requires changing these cases.
-            switch (tbStatMode.SelectedIndex)
+            switch (tcStatMode.SelectedIndex)
             {
                 case 0:
                     defaultFileName = $"shelf_stat_report_{DateTime.Now:dd_MM_yyyy}";
