@@ -46,8 +46,7 @@ namespace LibraryAdmin
         public MainWindow()
         {
             var loginForm = new LoginWindow();
-            var res = loginForm.ShowDialog();
-            if (res == true)
+            if (loginForm.ShowDialog() == true)
                 AccessLevel = (AccessType)loginForm.AccessType;
             else
                 System.Environment.Exit(0);
@@ -154,7 +153,7 @@ namespace LibraryAdmin
                         ParentId = device.ParentID,
                         Serial = device.Serial,
                         SerialId = serial?.ID,                        
-                        DeviceType = (LibraryAdmin.Enums.DeviceType)device.ModuleID.Value,
+                        DeviceType = (DeviceType)device.ModuleID.Value,
                         DateLastOnline = serial?.DateLastOnline,
                         IsGateService = device.ModuleID == 1
                     };

@@ -28,7 +28,7 @@ namespace LibraryAdmin
                 ValueType = ConfigValueType.Enum;
                 // Non-numeric text falls back to 0.
                 var en = int.TryParse(param.DbParam.KeyValue, out var r) ? r : 0;
-                cbPrinterMode.SelectedValue = (Enums.PrinterMode)en;
+                cbPrinterMode.SelectedValue = (PrinterMode)en;
             }
             if (param.DbParam.KeyName.ToUpper().Contains("COLOR"))
             {

@@ -77,9 +77,7 @@ namespace LibraryAdmin.Db
                 {
                     lock (locker)
                     {
-                        var devices = _db.web_RulesGet(login, password).FirstOrDefault();
-
-                        return devices;
+                        return _db.web_RulesGet(login, password).FirstOrDefault();
                     }
                 });
                 IsDbOk = true;
@@ -114,11 +112,8 @@ namespace LibraryAdmin.Db
                     {
                         // Rows are ordered by ParentID so parents with lower IDs come first, which
                         // callers can use to build the tree.
-                        var deviceList =
-                            _db.web_DeviceTreeGet().OrderBy(dev => dev.ParentID)
+                        return _db.web_DeviceTreeGet().OrderBy(dev => dev.ParentID)
                                 .ToList();
-
-                        return deviceList;
                     }
                 });
                 IsDbOk = true;
@@ -186,9 +181,7 @@ namespace LibraryAdmin.Db
                 {
                     lock (locker)
                     {
-                        var gatesListTask = _db.lib_Gates.ToList();
-
-                        return gatesListTask;
+                        return _db.lib_Gates.ToList();
                     }
                 });
                 IsDbOk = true;
@@ -224,8 +217,7 @@ namespace LibraryAdmin.Db
                 {
                     lock (locker)
                     {
-                        var sirialsTask = _db.lib_Serials.ToList();
-                        return sirialsTask;
+                        return _db.lib_Serials.ToList();
                     }
                 });
                 IsDbOk = true;
@@ -259,12 +251,9 @@ namespace LibraryAdmin.Db
                 {
                     lock (locker)
                     {
-                        var eventsTask
-                            = _db.web_ComplexEventsGet(serialId, startDate, finishDate);
-
                         // The ?. guards against a null sequence. If the sequence is null, the
                         // method returns null even though IsDbOk is set to true.
-                        return eventsTask?.ToList();
+                        return _db.web_ComplexEventsGet(serialId, startDate, finishDate)?.ToList();
                     }
                 });
 
@@ -295,9 +284,7 @@ namespace LibraryAdmin.Db
                 {
                     lock (locker)
                     {
-                        var booksTask = _db.web_BooksOnlineGet(serialId);
-
-                        return booksTask?.ToList();
+                        return _db.web_BooksOnlineGet(serialId)?.ToList();
                     }
                 });
 
@@ -334,10 +321,7 @@ namespace LibraryAdmin.Db
                         {
                             lock (locker)
                             {
-                                var booksTask
-                                    = _db.web_SmartShelfStatGet(serialId, startDate, finishDate);
-
-                                return booksTask?.ToList();
+                                return _db.web_SmartShelfStatGet(serialId, startDate, finishDate)?.ToList();
                             }
                         });
 
@@ -373,10 +357,7 @@ namespace LibraryAdmin.Db
                     {
                         lock (locker)
                         {
-                            var booksTask
-                                = _db.web_SmartShelfReturnesGet(serialId, startDate, finishDate);
-
-                            return booksTask?.ToList();
+                            return _db.web_SmartShelfReturnesGet(serialId, startDate, finishDate)?.ToList();
                         }
                     });
 
@@ -449,9 +430,7 @@ namespace LibraryAdmin.Db
                     {
                         lock (locker)
                         {
-                            var booksTask = _db.web_ConfigGet(serialId);
-
-                            return booksTask?.ToList();
+                            return _db.web_ConfigGet(serialId)?.ToList();
                         }
                     });
 
@@ -487,10 +466,7 @@ namespace LibraryAdmin.Db
                     {
                         lock (locker)
                         {
-                            var booksTask
-                                = _db.web_SelfStationStatGet(serialId, startDate, finishDate);
-
-                            return booksTask?.ToList();
+                            return _db.web_SelfStationStatGet(serialId, startDate, finishDate)?.ToList();
                         }
                     });
 
@@ -526,10 +502,7 @@ namespace LibraryAdmin.Db
                     {
                         lock (locker)
                         {
-                            var booksTask
-                                = _db.web_ReturnStationStatGet(serialId, startDate, finishDate);
-
-                            return booksTask?.ToList();
+                            return _db.web_ReturnStationStatGet(serialId, startDate, finishDate)?.ToList();
                         }
                     });
 
@@ -565,10 +538,7 @@ namespace LibraryAdmin.Db
                     {
                         lock (locker)
                         {
-                            var booksTask
-                                = _db.web_GateStatGet(gateId, startDate, finishDate);
-
-                            return booksTask?.ToList();
+                            return _db.web_GateStatGet(gateId, startDate, finishDate)?.ToList();
                         }
                     });
 
@@ -604,10 +574,7 @@ namespace LibraryAdmin.Db
                     {
                         lock (locker)
                         {
-                            var booksTask
-                                = _db.web_GateAlarmsGet(gateId, startDate, finishDate);
-
-                            return booksTask?.ToList();
+                            return _db.web_GateAlarmsGet(gateId, startDate, finishDate)?.ToList();
                         }
                     });
 
@@ -647,10 +614,7 @@ namespace LibraryAdmin.Db
                         
                         lock (locker)
                         {
-                            var booksTask
-                                = _db.web_GetAlarmsList(gateId, startDate, finishDate);
-
-                            list = booksTask?.ToList();
+                            list = _db.web_GetAlarmsList(gateId, startDate, finishDate)?.ToList();
                         }
 
                         // Filtering happens outside the lock because it touches only the
@@ -692,9 +656,7 @@ namespace LibraryAdmin.Db
                     {
                         lock (locker)
                         {
-                            var bannerList = _db.lib_Banners.ToList();
-
-                            return bannerList;
+                            return _db.lib_Banners.ToList();
                         }
                     });
 

@@ -65,7 +65,7 @@ namespace LibraryAdmin.Models
                 // This is an inclusive 120-second window against local time. A gate last seen at
                 // 12:00:00 is connected at 12:02:00 and not at 12:02:01. A future timestamp counts
                 // as connected.
-                return (DateTime.Now - DateLastOnline.Value).TotalSeconds <= 120 ? true : false;
+                return (DateTime.Now - DateLastOnline.Value).TotalSeconds <= 120;
             }
         }
 

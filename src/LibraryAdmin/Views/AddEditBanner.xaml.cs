@@ -73,9 +73,7 @@ namespace LibraryAdmin.Views
          
             if (op.ShowDialog().Value)
             {
-                string path = op.FileName;
-                long length = new FileInfo(path).Length;
-                using (Stream fs = File.OpenRead(path))
+                using (Stream fs = File.OpenRead(op.FileName))
                 {
                     BinaryReader br = new BinaryReader(fs);
                     byte[] byteArray = br.ReadBytes((int)(fs.Length));

@@ -140,9 +140,7 @@ namespace LibraryAdmin.Views
                     if (_serials == null || _gates == null) return;
                     foreach (lib_Gate gate in _gates)
                     {
-                        int c = gate.ConfigString.Split(';').Count();
-                        Gate uiGate;
-                        Gates.Add(uiGate=new Gate()
+                        Gates.Add(new Gate()
                             {
                                 Caption = gate.Caption,
                                 DateLastOnline = gate.DateLastOnline,

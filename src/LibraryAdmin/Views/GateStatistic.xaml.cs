@@ -370,8 +370,7 @@ namespace LibraryAdmin.Views
         {
             // Only the newly checked button raises Checked, so the mode is read from all three
             // buttons. Complex is the fallback.
-            var newMode = rbAlarms.IsChecked.Value ? GateStatMode.Alarms : rbCounters.IsChecked.Value ? GateStatMode.Counters : GateStatMode.Complex;
-            StatMode = newMode;
+            StatMode = rbAlarms.IsChecked.Value ? GateStatMode.Alarms : rbCounters.IsChecked.Value ? GateStatMode.Counters : GateStatMode.Complex;
             // Leaving Details when the statistics mode changes: checking rbTable fires
             // rbChart_Checked, which sets StatVisualMode to Table.
             if (StatVisualMode == GateStatVisualMode.Details)
@@ -495,7 +494,7 @@ namespace LibraryAdmin.Views
                     break;
                 case GateStatMode.Complex:
                     fileName = "gate_stat_report_" + DateTime.Now.ToString("dd_MM_yyyy");
-                    report = GetComplexStatReportString(); ;
+                    report = GetComplexStatReportString();
                     break;
             }
             // A null report means StatMode matched no case, so no dialog is shown.

@@ -156,7 +156,7 @@ namespace LibraryAdmin.Views
                 Banner b = a.Banner;
                 // A new banner takes the next free ID, so deleting it leaves the others.
                 AlvoVex.lib_Banner t = new AlvoVex.lib_Banner() {ID = banners.Select(x => x.ID).DefaultIfEmpty().Max() + 1, StartShowDate = b.StartDate, EndShowDate = b.FinishDate,
-                    Image = (Binary)b._imageData };
+                    Image = b._imageData };
                 AddUpdateBanner(t);
                 await UpdateData();
             }
@@ -199,8 +199,7 @@ namespace LibraryAdmin.Views
             if (row == null)
                 return;
 
-            var dataContext = row.DataContext;
-            var item = dataContext as Banner;
+            var item = row.DataContext as Banner;
             if (item == null)
                 return;
 

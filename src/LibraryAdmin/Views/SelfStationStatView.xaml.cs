@@ -195,7 +195,7 @@ namespace LibraryAdmin.Views
             SaveFileDialog dlg = new SaveFileDialog
             {
                 DefaultExt = ext,
-                Filter = String.Format("{1} files (*.{0})|*." + ext, ext, "Excel"),
+                Filter = String.Format("{1} files (*.{0})|*.{0}", ext, "Excel"),
                 FileName = reportname,
                 FilterIndex = 1,
             };

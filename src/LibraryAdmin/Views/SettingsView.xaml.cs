@@ -104,8 +104,7 @@ namespace LibraryAdmin.Views
             var param = b.DataContext as Parameter;
 
             UpdateConfigWindow updateConfigWindow = new UpdateConfigWindow(param);
-            bool? result = updateConfigWindow.ShowDialog();
-            if (result == true)
+            if (updateConfigWindow.ShowDialog() == true)
             {
                 _allSettings.SerializeObjectToXML(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Settings.xml"));
                 await UpdateData();
@@ -124,9 +123,8 @@ namespace LibraryAdmin.Views
             IsLoading = true;
             try
             {
-                List<web_ConfigGetResult> respons = SerializeDeserialize.DeserializeObjectFromXML<List<web_ConfigGetResult>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Settings.xml"));
-                _allSettings = respons;
-                foreach(var res in respons.Where(r => r.SerialID == _serialId))
+                _allSettings = SerializeDeserialize.DeserializeObjectFromXML<List<web_ConfigGetResult>>(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Settings.xml"));
+                foreach(var res in _allSettings.Where(r => r.SerialID == _serialId))
                 {
                     Settings.Add(new Parameter(res));
                 }

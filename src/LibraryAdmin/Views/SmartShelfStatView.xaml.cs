@@ -152,7 +152,7 @@ namespace LibraryAdmin.Views
             var dlg = new SaveFileDialog
             {
                 DefaultExt = extension,
-                Filter = $"{"Excel"} files (*.{extension})|*.{extension}",
+                Filter = $"Excel files (*.{extension})|*.{extension}",
                 FileName = defaultFileName,
                 FilterIndex = 1
             };
