@@ -155,7 +155,7 @@ namespace LibraryAdmin
                         SerialId = serial?.ID,                        
                         DeviceType = (DeviceType)device.ModuleID.Value,
                         DateLastOnline = serial?.DateLastOnline,
-                        IsGateService = device.ModuleID == 1
+                        IsGateService = device.ModuleID == (int)DeviceType.Gates
                     };
                     if (!module.ParentId.HasValue)
                         Modules.Add(module);
@@ -250,8 +250,8 @@ namespace LibraryAdmin
 
             // Tab 3 stays selected only for self-service stations; other devices fall back to the
             // first tab.
-            if(tcModes.SelectedIndex == 3 && module.DeviceType != DeviceType.SelfStation)
-                tcModes.SelectedIndex = 0;
+            if(tcModes.SelectedIndex == (int)VisualMode.Options && module.DeviceType != DeviceType.SelfStation)
+                tcModes.SelectedIndex = (int)VisualMode.Stat;
 
             if(module.IsGate)
             {
@@ -387,7 +387,7 @@ namespace LibraryAdmin
         /// </summary>
         private void btnReport_Click(object sender, RoutedEventArgs e)
         {
-            if(tcModes.SelectedIndex == 1)
+            if(tcModes.SelectedIndex == (int)VisualMode.Events)
             {
                 SaveReport();
                 return;

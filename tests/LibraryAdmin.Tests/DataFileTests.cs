@@ -4,6 +4,7 @@ using System.Data.Linq;
 using System.IO;
 using System.Linq;
 using AlvoVex;
+using LibraryAdmin.Enums;
 using Xunit;
 
 namespace LibraryAdmin.Tests
@@ -37,7 +38,7 @@ namespace LibraryAdmin.Tests
                 Assert.Contains(serials, s => s.ID == device.ID && s.Serial == device.Serial);
             foreach (var gate in devices.Where(d => d.ID < 0))
                 Assert.Contains(gates, g => g.ID == -gate.ID / 1000);
-            Assert.Contains(serials, s => s.ModuleID == 1);
+            Assert.Contains(serials, s => s.ModuleID == (int)DeviceType.Gates);
 
             // The main window shows a device only the events of its serial.
             var events = Load<web_ComplexEventsGetResult>("DB/Events.xml");

@@ -1,5 +1,6 @@
 using AlvoVex;
 using LibraryAdmin.Db;
+using LibraryAdmin.Enums;
 using LibraryAdmin.Models;
 using System;
 using System.Collections.Generic;
@@ -71,7 +72,7 @@ namespace LibraryAdmin.Views
                 if (newGate.DbId == 0)
                 {
                     // A new gate belongs to the gate service; without its serial nothing is saved.
-                    var service = _serials.FirstOrDefault(s => s.ModuleID == 1);
+                    var service = _serials.FirstOrDefault(s => s.ModuleID == (int)DeviceType.Gates);
                     if (service == null)
                     {
                         MessageBox.Show("Не найдена служба ворот", "AdminLibraryServer", MessageBoxButton.OK, MessageBoxImage.Error);
@@ -114,7 +115,7 @@ namespace LibraryAdmin.Views
                 {
                     var node = devices.FirstOrDefault(d => d.ID == -dbGate.ID * 1000);
                     if (node == null)
-                        devices.Add(node = new web_DeviceTreeGetResult { ID = -dbGate.ID * 1000, ParentID = dbGate.ServiceSerialID, ModuleID = 1 });
+                        devices.Add(node = new web_DeviceTreeGetResult { ID = -dbGate.ID * 1000, ParentID = dbGate.ServiceSerialID, ModuleID = (int)DeviceType.Gates });
                     node.Caption = dbGate.Caption;
                     devices.SerializeObjectToXML(devicesPath);
                 }
