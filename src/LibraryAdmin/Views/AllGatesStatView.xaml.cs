@@ -130,7 +130,7 @@ namespace LibraryAdmin.Views
 
         private void SaveGrid()
         {
-            //сахаранение в Excel
+            //сохранение в Excel
             string fileName = "allgates_alarms_report_" + DateTime.Now.ToString("dd_MM_yyyy");
             string output = GetAlarmsListReportString();
             string ext = "csv";

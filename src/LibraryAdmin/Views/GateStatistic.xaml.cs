@@ -141,7 +141,7 @@ namespace LibraryAdmin.Views
         }
         #endregion
 
-        #region contsructor
+        #region constructor
         public GateStatistic(int gateId)
         {
             InitializeComponent();
@@ -166,7 +166,7 @@ namespace LibraryAdmin.Views
         }
         #endregion
 
-        #region privare methods
+        #region private methods
         private void MainWindow_DateChanged(DateTime start, DateTime end)
         {
             // Only the calendar dates are compared, so a change of time of day alone gives false.
