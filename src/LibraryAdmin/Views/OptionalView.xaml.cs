@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using System.Data.Linq;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
